@@ -1,12 +1,10 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using SmokeSchoolTest.Constants;
 using System;
 using SmokeSchoolTest.Helpers;
 using SmokeSchoolTest.ViewModels;
 using Newtonsoft.Json;
 using Xamarin.Essentials;
-using SmokeSchoolTest.Classes;
 
 namespace SmokeSchoolTest.Pages
 {

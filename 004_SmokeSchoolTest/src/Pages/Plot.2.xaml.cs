@@ -9,5 +9,13 @@ namespace SmokeSchoolTest.Pages
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class Plot : ContentPage
     {
+        private global::SmokeSchoolTest.ViewModels.PlotViewModel ViewModel;
+
+        public Plot() {
+            this.InitializeComponent();
+            blackGrid.ItemTemplate = CreateRowTemplate();
+            ViewModel = new SmokeSchoolTest.ViewModels.PlotViewModel(this.Navigation);
+            this.BindingContext = ViewModel;
+        }
     }
 }

@@ -22,9 +22,10 @@ namespace SmokeSchoolTest.Services
     {
         /// <summary>
         /// Base address that every endpoint path is appended to. Each path starts with "/", so this
-        /// value must not end with one.
+        /// value must not end with one. The setting SMOKESCHOOL_API_URL (an environment variable)
+        /// replaces it.
         /// </summary>
-        static string url_pre = "https://smokeschool.example/SmokeSchoolWebAPI/api";
+        static string url_pre = Environment.GetEnvironmentVariable("SMOKESCHOOL_API_URL") ?? "https://smokeschool.example/SmokeSchoolWebAPI/api";
 
         /// <summary>
         /// Credentials sent as HTTP Basic authentication. The methods that need them Base64-encode

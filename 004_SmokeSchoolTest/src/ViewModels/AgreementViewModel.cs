@@ -1,4 +1,3 @@
-using SmokeSchoolTest.Views;
 using System.ComponentModel;
 using System.Windows.Input;
 using Xamarin.Forms;

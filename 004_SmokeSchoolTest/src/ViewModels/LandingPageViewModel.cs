@@ -336,7 +336,7 @@ namespace SmokeSchoolTest.ViewModels
                         }
                         else if (App.IsInstructor)
                         {
-                            await navigation.PushAsync(new InstructorPracticeResult());
+                            await navigation.PushAsync(new Pages.InstructorPracticeResult());
                         }
                     }
                 });

@@ -105,7 +105,7 @@ namespace SmokeSchoolTest.ViewModels
 
             FAQCommand = new Command(() =>
             {
-                var pg = new FAQ();
+                var pg = new Pages.FAQ();
                 var navigationPage = new NavigationPage(pg);
 
                 navigation.PushAsync(navigationPage);

@@ -77,4 +77,37 @@ namespace SmokeSchoolTest.Pages.Converters
             throw new NotImplementedException();
         }
     }
+
+    public class ChartButtonVisibilityConverter : IValueConverter
+    {
+        /// <summary>
+        /// Shows the Chart button on plume rows only: the "Total" rows carry the ResultID 9999 and
+        /// have no single plume to chart.
+        /// </summary>
+        public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
+        {
+            return value is int resultID && resultID != 9999;
+        }
+
+        public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
+        {
+            throw new NotImplementedException();
+        }
+    }
+
+    public class CommentButtonVisibilityConverter : IValueConverter
+    {
+        /// <summary>
+        /// Shows the Comment button when the PlumeObject already has a comment to edit.
+        /// </summary>
+        public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
+        {
+            return value is PlumeObject p && !string.IsNullOrEmpty(p.Comment);
+        }
+
+        public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
+        {
+            throw new NotImplementedException();
+        }
+    }
 }

@@ -1,0 +1,7 @@
+namespace DevExpress.XamarinForms.Charts.Internal {
+    /// <summary>
+    /// The platform controller of a chart element.
+    /// </summary>
+    public interface INativeElementController {
+    }
+}

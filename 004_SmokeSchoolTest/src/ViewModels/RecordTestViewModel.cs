@@ -1,0 +1,6 @@
+namespace SmokeSchoolTest.ViewModels
+{
+    public class RecordTestViewModel
+    {
+    }
+}
