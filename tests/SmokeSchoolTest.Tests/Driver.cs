@@ -1,0 +1,79 @@
+using SmokeSchoolDevice;
+using SmokeSchoolTest;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// A fresh launch of the app on the text phone, against the web service replacement started on a
+/// free loopback port. Each launch starts from the seed, with no earlier session's state.
+/// </summary>
+public sealed class Driver : IDisposable
+{
+    static readonly string Url = StartServer();
+    public readonly string DataDir;
+    public Phone Phone { get; private set; }
+
+    static string StartServer()
+    {
+        var server = SmokeSchoolServer.Start("http://127.0.0.1:0");
+        var url = server.Urls.First() + "/SmokeSchoolWebAPI/api";
+        Environment.SetEnvironmentVariable("SMOKESCHOOL_API_URL", url);
+        return url;
+    }
+
+    public Driver(bool agreed = true, string dataDir = null)
+    {
+        _ = Url;
+        SmokeSchoolServer.Reset();
+        DataDir = dataDir ?? Directory.CreateTempSubdirectory("phone").FullName;
+        Launch();
+        if (agreed)
+            Tap("I Agree");
+    }
+
+    /// <summary>Starts the app again on the same phone, as after the process was ended.</summary>
+    public void Launch()
+    {
+        Phone?.Dispose();
+        App.ClearAll();
+        App.IsExpired = false;
+        App.AuthMessage = null;
+        App.stopWatch.Reset();
+        Environment.SetEnvironmentVariable("DEVICE_DATA_DIR", DataDir);
+        Phone = new Phone();
+        Phone.Start();
+    }
+
+    public string Screen => Phone.Screen;
+    public string Alert => Phone.Alert;
+
+    public int Find(string text)
+    {
+        int n = Phone.Find(text);
+        Assert.True(n > 0, $"no \"{text}\" on the screen:\n{Screen}");
+        return n;
+    }
+
+    public void Tap(string button) => Phone.Do($"tap {Find($"<{button}>")}");
+    public void Type(string placeholder, string text) => Phone.Do($"type {Find($"({placeholder})")} {text}");
+    public void Answer(string option) => Phone.Do(option);
+
+    /// <summary>Answers the alert that must be shown, and gives its text.</summary>
+    public string Dismiss(string option = "OK")
+    {
+        var alert = Alert;
+        Assert.True(alert != null, $"no alert; the screen:\n{Screen}");
+        Answer(option);
+        return alert;
+    }
+
+    public void LogIn(string user, string password, string code = "4711")
+    {
+        Type("Username", user);
+        Type("Authorization Code", code);
+        Type("Password", password);
+    }
+
+    public void Dispose() => Phone?.Dispose();
+}
