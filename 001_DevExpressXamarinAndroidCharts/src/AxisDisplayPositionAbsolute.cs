@@ -42,7 +42,7 @@ namespace DevExpress.Xamarin.Android.Charts {
 		protected AxisDisplayPositionAbsolute (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 
 		[global::Android.Runtime.Register (".ctor", "()V", "")]
-		public AxisDisplayPositionAbsolute () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+		public unsafe AxisDisplayPositionAbsolute () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
 			// A handle is already set when the runtime built this peer for an existing Java
 			// object, so a second Java instance must not be created.

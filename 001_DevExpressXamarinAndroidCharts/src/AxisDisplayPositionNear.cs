@@ -35,7 +35,7 @@ namespace DevExpress.Xamarin.Android.Charts {
 		protected AxisDisplayPositionNear (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 
 		[global::Android.Runtime.Register (".ctor", "()V", "")]
-		public AxisDisplayPositionNear () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+		public unsafe AxisDisplayPositionNear () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
 			// Skips Java construction when the runtime already bound this peer to an existing Java
 			// object.

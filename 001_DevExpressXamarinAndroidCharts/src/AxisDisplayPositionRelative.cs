@@ -35,7 +35,7 @@ namespace DevExpress.Xamarin.Android.Charts {
 		protected AxisDisplayPositionRelative (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 
 		[global::Android.Runtime.Register (".ctor", "()V", "")]
-		public AxisDisplayPositionRelative () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+		public unsafe AxisDisplayPositionRelative () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
 			// Skips Java construction when the runtime already bound this peer to an existing Java
 			// object.

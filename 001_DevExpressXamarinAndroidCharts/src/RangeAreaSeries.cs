@@ -9,8 +9,8 @@ using Java.Interop;
 using Java.Lang;
 namespace DevExpress.Xamarin.Android.Charts
 {
-	// Metadata.xml XPath class reference: path="/api/package[@name='com.devexpress.braroria']/class[@name='RangeAreaSeries']"
-	[global::Android.Runtime.Register ("com/devexpress/braroria/RangeAreaSeries", DoNotGenerateAcw=true)]
+	// Metadata.xml XPath class reference: path="/api/package[@name='com.devexpress.dxcharts']/class[@name='RangeAreaSeries']"
+	[global::Android.Runtime.Register ("com/devexpress/dxcharts/RangeAreaSeries", DoNotGenerateAcw=true)]
 	public class RangeAreaSeries : global::DevExpress.Xamarin.Android.Charts.Series {
 		/// <summary>
 		/// Handle of the Java class this wrapper is bound to, read from the shared peer-member
@@ -51,7 +51,7 @@ namespace DevExpress.Xamarin.Android.Charts
 		{
 		}
 
-		// Metadata.xml XPath constructor reference: path="/api/package[@name='com.devexpress.braroria']/class[@name='RangeAreaSeries']/constructor[@name='RangeAreaSeries' and count(parameter)=0]"
+		// Metadata.xml XPath constructor reference: path="/api/package[@name='com.devexpress.dxcharts']/class[@name='RangeAreaSeries']/constructor[@name='RangeAreaSeries' and count(parameter)=0]"
 		[Register (".ctor", "()V", "")]
 		public unsafe RangeAreaSeries () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
@@ -127,7 +127,7 @@ namespace DevExpress.Xamarin.Android.Charts
 		/// only.
 		/// </summary>
 		public virtual unsafe bool ColorEach {
-			// Metadata.xml XPath method reference: path="/api/package[@name='com.devexpress.braroria']/class[@name='RangeAreaSeries']/method[@name='isColorEach' and count(parameter)=0]"
+			// Metadata.xml XPath method reference: path="/api/package[@name='com.devexpress.dxcharts']/class[@name='RangeAreaSeries']/method[@name='isColorEach' and count(parameter)=0]"
 			[Register ("isColorEach", "()Z", "GetIsColorEachHandler")]
 			get {
 				// The member key joins the Java method name and its JNI signature; it must match
@@ -139,7 +139,7 @@ namespace DevExpress.Xamarin.Android.Charts
 				return __rm;
 			}
 
-			// Metadata.xml XPath method reference: path="/api/package[@name='com.devexpress.braroria']/class[@name='RangeAreaSeries']/method[@name='setColorEach' and count(parameter)=1 and parameter[1][@type='boolean']]"
+			// Metadata.xml XPath method reference: path="/api/package[@name='com.devexpress.dxcharts']/class[@name='RangeAreaSeries']/method[@name='setColorEach' and count(parameter)=1 and parameter[1][@type='boolean']]"
 			[Register ("setColorEach", "(Z)V", "GetSetColorEach_ZHandler")]
 			set {
 				const string __id = "setColorEach.(Z)V";
@@ -171,20 +171,20 @@ namespace DevExpress.Xamarin.Android.Charts
 		}
 #pragma warning restore 0169
 
-		static Delegate cb_setLabel_Lcom_devexpress_braroria_RangeAreaSeriesLabel_;
+		static Delegate cb_setLabel_Lcom_devexpress_dxcharts_RangeAreaSeriesLabel_;
 #pragma warning disable 0169
-		static Delegate GetSetLabel_Lcom_devexpress_braroria_RangeAreaSeriesLabel_Handler ()
+		static Delegate GetSetLabel_Lcom_devexpress_dxcharts_RangeAreaSeriesLabel_Handler ()
 		{
-			if (cb_setLabel_Lcom_devexpress_braroria_RangeAreaSeriesLabel_ == null)
-				cb_setLabel_Lcom_devexpress_braroria_RangeAreaSeriesLabel_ = JNINativeWrapper.CreateDelegate ((Action<IntPtr, IntPtr, IntPtr>) n_SetLabel_Lcom_devexpress_braroria_RangeAreaSeriesLabel_);
-			return cb_setLabel_Lcom_devexpress_braroria_RangeAreaSeriesLabel_;
+			if (cb_setLabel_Lcom_devexpress_dxcharts_RangeAreaSeriesLabel_ == null)
+				cb_setLabel_Lcom_devexpress_dxcharts_RangeAreaSeriesLabel_ = JNINativeWrapper.CreateDelegate ((Action<IntPtr, IntPtr, IntPtr>) n_SetLabel_Lcom_devexpress_dxcharts_RangeAreaSeriesLabel_);
+			return cb_setLabel_Lcom_devexpress_dxcharts_RangeAreaSeriesLabel_;
 		}
 
 		/// <summary>
 		/// A null Java label becomes a null managed label, and the setter passes it on as a null
 		/// reference.
 		/// </summary>
-		static void n_SetLabel_Lcom_devexpress_braroria_RangeAreaSeriesLabel_ (IntPtr jnienv, IntPtr native__this, IntPtr native_seriesLabel)
+		static void n_SetLabel_Lcom_devexpress_dxcharts_RangeAreaSeriesLabel_ (IntPtr jnienv, IntPtr native__this, IntPtr native_seriesLabel)
 		{
 			global::DevExpress.Xamarin.Android.Charts.RangeAreaSeries __this = global::Java.Lang.Object.GetObject<global::DevExpress.Xamarin.Android.Charts.RangeAreaSeries> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			global::DevExpress.Xamarin.Android.Charts.RangeAreaSeriesLabel seriesLabel = global::Java.Lang.Object.GetObject<global::DevExpress.Xamarin.Android.Charts.RangeAreaSeriesLabel> (native_seriesLabel, JniHandleOwnership.DoNotTransfer);
@@ -197,10 +197,10 @@ namespace DevExpress.Xamarin.Android.Charts
 		/// none.
 		/// </summary>
 		public virtual unsafe global::DevExpress.Xamarin.Android.Charts.RangeAreaSeriesLabel Label {
-			// Metadata.xml XPath method reference: path="/api/package[@name='com.devexpress.braroria']/class[@name='RangeAreaSeries']/method[@name='getLabel' and count(parameter)=0]"
-			[Register ("getLabel", "()Lcom/devexpress/braroria/RangeAreaSeriesLabel;", "GetGetLabelHandler")]
+			// Metadata.xml XPath method reference: path="/api/package[@name='com.devexpress.dxcharts']/class[@name='RangeAreaSeries']/method[@name='getLabel' and count(parameter)=0]"
+			[Register ("getLabel", "()Lcom/devexpress/dxcharts/RangeAreaSeriesLabel;", "GetGetLabelHandler")]
 			get {
-				const string __id = "getLabel.()Lcom/devexpress/braroria/RangeAreaSeriesLabel;";
+				const string __id = "getLabel.()Lcom/devexpress/dxcharts/RangeAreaSeriesLabel;";
 
 				var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod (__id, this, null);
 				// TransferLocalRef lets the wrapper lookup take over and release the local
@@ -208,10 +208,10 @@ namespace DevExpress.Xamarin.Android.Charts
 				return global::Java.Lang.Object.GetObject<global::DevExpress.Xamarin.Android.Charts.RangeAreaSeriesLabel> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
 			}
 
-			// Metadata.xml XPath method reference: path="/api/package[@name='com.devexpress.braroria']/class[@name='RangeAreaSeries']/method[@name='setLabel' and count(parameter)=1 and parameter[1][@type='com.devexpress.braroria.RangeAreaSeriesLabel']]"
-			[Register ("setLabel", "(Lcom/devexpress/braroria/RangeAreaSeriesLabel;)V", "GetSetLabel_Lcom_devexpress_braroria_RangeAreaSeriesLabel_Handler")]
+			// Metadata.xml XPath method reference: path="/api/package[@name='com.devexpress.dxcharts']/class[@name='RangeAreaSeries']/method[@name='setLabel' and count(parameter)=1 and parameter[1][@type='com.devexpress.dxcharts.RangeAreaSeriesLabel']]"
+			[Register ("setLabel", "(Lcom/devexpress/dxcharts/RangeAreaSeriesLabel;)V", "GetSetLabel_Lcom_devexpress_dxcharts_RangeAreaSeriesLabel_Handler")]
 			set {
-				const string __id = "setLabel.(Lcom/devexpress/braroria/RangeAreaSeriesLabel;)V";
+				const string __id = "setLabel.(Lcom/devexpress/dxcharts/RangeAreaSeriesLabel;)V";
 				JniArgumentValue* __args = stackalloc JniArgumentValue [1];
 				// A null label is sent as a null Java reference; the cast to Java.Lang.Object
 				// reaches the peer handle.
@@ -260,7 +260,7 @@ namespace DevExpress.Xamarin.Android.Charts
 		/// for the second line.
 		/// </summary>
 		public virtual unsafe bool Line1MarkersVisible {
-			// Metadata.xml XPath method reference: path="/api/package[@name='com.devexpress.braroria']/class[@name='RangeAreaSeries']/method[@name='isLine1MarkersVisible' and count(parameter)=0]"
+			// Metadata.xml XPath method reference: path="/api/package[@name='com.devexpress.dxcharts']/class[@name='RangeAreaSeries']/method[@name='isLine1MarkersVisible' and count(parameter)=0]"
 			[Register ("isLine1MarkersVisible", "()Z", "GetIsLine1MarkersVisibleHandler")]
 			get {
 				const string __id = "isLine1MarkersVisible.()Z";
@@ -269,7 +269,7 @@ namespace DevExpress.Xamarin.Android.Charts
 				return __rm;
 			}
 
-			// Metadata.xml XPath method reference: path="/api/package[@name='com.devexpress.braroria']/class[@name='RangeAreaSeries']/method[@name='setLine1MarkersVisible' and count(parameter)=1 and parameter[1][@type='boolean']]"
+			// Metadata.xml XPath method reference: path="/api/package[@name='com.devexpress.dxcharts']/class[@name='RangeAreaSeries']/method[@name='setLine1MarkersVisible' and count(parameter)=1 and parameter[1][@type='boolean']]"
 			[Register ("setLine1MarkersVisible", "(Z)V", "GetSetLine1MarkersVisible_ZHandler")]
 			set {
 				const string __id = "setLine1MarkersVisible.(Z)V";
@@ -316,7 +316,7 @@ namespace DevExpress.Xamarin.Android.Charts
 		/// first line.
 		/// </summary>
 		public virtual unsafe bool Line2MarkersVisible {
-			// Metadata.xml XPath method reference: path="/api/package[@name='com.devexpress.braroria']/class[@name='RangeAreaSeries']/method[@name='isLine2MarkersVisible' and count(parameter)=0]"
+			// Metadata.xml XPath method reference: path="/api/package[@name='com.devexpress.dxcharts']/class[@name='RangeAreaSeries']/method[@name='isLine2MarkersVisible' and count(parameter)=0]"
 			[Register ("isLine2MarkersVisible", "()Z", "GetIsLine2MarkersVisibleHandler")]
 			get {
 				const string __id = "isLine2MarkersVisible.()Z";
@@ -325,7 +325,7 @@ namespace DevExpress.Xamarin.Android.Charts
 				return __rm;
 			}
 
-			// Metadata.xml XPath method reference: path="/api/package[@name='com.devexpress.braroria']/class[@name='RangeAreaSeries']/method[@name='setLine2MarkersVisible' and count(parameter)=1 and parameter[1][@type='boolean']]"
+			// Metadata.xml XPath method reference: path="/api/package[@name='com.devexpress.dxcharts']/class[@name='RangeAreaSeries']/method[@name='setLine2MarkersVisible' and count(parameter)=1 and parameter[1][@type='boolean']]"
 			[Register ("setLine2MarkersVisible", "(Z)V", "GetSetLine2MarkersVisible_ZHandler")]
 			set {
 				const string __id = "setLine2MarkersVisible.(Z)V";
@@ -355,16 +355,16 @@ namespace DevExpress.Xamarin.Android.Charts
 		}
 #pragma warning restore 0169
 
-		static Delegate cb_setStyle_Lcom_devexpress_braroria_RangeAreaSeriesStyle_;
+		static Delegate cb_setStyle_Lcom_devexpress_dxcharts_RangeAreaSeriesStyle_;
 #pragma warning disable 0169
-		static Delegate GetSetStyle_Lcom_devexpress_braroria_RangeAreaSeriesStyle_Handler ()
+		static Delegate GetSetStyle_Lcom_devexpress_dxcharts_RangeAreaSeriesStyle_Handler ()
 		{
-			if (cb_setStyle_Lcom_devexpress_braroria_RangeAreaSeriesStyle_ == null)
-				cb_setStyle_Lcom_devexpress_braroria_RangeAreaSeriesStyle_ = JNINativeWrapper.CreateDelegate ((Action<IntPtr, IntPtr, IntPtr>) n_SetStyle_Lcom_devexpress_braroria_RangeAreaSeriesStyle_);
-			return cb_setStyle_Lcom_devexpress_braroria_RangeAreaSeriesStyle_;
+			if (cb_setStyle_Lcom_devexpress_dxcharts_RangeAreaSeriesStyle_ == null)
+				cb_setStyle_Lcom_devexpress_dxcharts_RangeAreaSeriesStyle_ = JNINativeWrapper.CreateDelegate ((Action<IntPtr, IntPtr, IntPtr>) n_SetStyle_Lcom_devexpress_dxcharts_RangeAreaSeriesStyle_);
+			return cb_setStyle_Lcom_devexpress_dxcharts_RangeAreaSeriesStyle_;
 		}
 
-		static void n_SetStyle_Lcom_devexpress_braroria_RangeAreaSeriesStyle_ (IntPtr jnienv, IntPtr native__this, IntPtr native_style)
+		static void n_SetStyle_Lcom_devexpress_dxcharts_RangeAreaSeriesStyle_ (IntPtr jnienv, IntPtr native__this, IntPtr native_style)
 		{
 			global::DevExpress.Xamarin.Android.Charts.RangeAreaSeries __this = global::Java.Lang.Object.GetObject<global::DevExpress.Xamarin.Android.Charts.RangeAreaSeries> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			global::DevExpress.Xamarin.Android.Charts.RangeAreaSeriesStyle style = global::Java.Lang.Object.GetObject<global::DevExpress.Xamarin.Android.Charts.RangeAreaSeriesStyle> (native_style, JniHandleOwnership.DoNotTransfer);
@@ -376,19 +376,19 @@ namespace DevExpress.Xamarin.Android.Charts
 		/// Visual style of the series; null is passed to Java as is.
 		/// </summary>
 		public virtual unsafe global::DevExpress.Xamarin.Android.Charts.RangeAreaSeriesStyle Style {
-			// Metadata.xml XPath method reference: path="/api/package[@name='com.devexpress.braroria']/class[@name='RangeAreaSeries']/method[@name='getStyle' and count(parameter)=0]"
-			[Register ("getStyle", "()Lcom/devexpress/braroria/RangeAreaSeriesStyle;", "GetGetStyleHandler")]
+			// Metadata.xml XPath method reference: path="/api/package[@name='com.devexpress.dxcharts']/class[@name='RangeAreaSeries']/method[@name='getStyle' and count(parameter)=0]"
+			[Register ("getStyle", "()Lcom/devexpress/dxcharts/RangeAreaSeriesStyle;", "GetGetStyleHandler")]
 			get {
-				const string __id = "getStyle.()Lcom/devexpress/braroria/RangeAreaSeriesStyle;";
+				const string __id = "getStyle.()Lcom/devexpress/dxcharts/RangeAreaSeriesStyle;";
 
 				var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod (__id, this, null);
 				return global::Java.Lang.Object.GetObject<global::DevExpress.Xamarin.Android.Charts.RangeAreaSeriesStyle> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
 			}
 
-			// Metadata.xml XPath method reference: path="/api/package[@name='com.devexpress.braroria']/class[@name='RangeAreaSeries']/method[@name='setStyle' and count(parameter)=1 and parameter[1][@type='com.devexpress.braroria.RangeAreaSeriesStyle']]"
-			[Register ("setStyle", "(Lcom/devexpress/braroria/RangeAreaSeriesStyle;)V", "GetSetStyle_Lcom_devexpress_braroria_RangeAreaSeriesStyle_Handler")]
+			// Metadata.xml XPath method reference: path="/api/package[@name='com.devexpress.dxcharts']/class[@name='RangeAreaSeries']/method[@name='setStyle' and count(parameter)=1 and parameter[1][@type='com.devexpress.dxcharts.RangeAreaSeriesStyle']]"
+			[Register ("setStyle", "(Lcom/devexpress/dxcharts/RangeAreaSeriesStyle;)V", "GetSetStyle_Lcom_devexpress_dxcharts_RangeAreaSeriesStyle_Handler")]
 			set {
-				const string __id = "setStyle.(Lcom/devexpress/braroria/RangeAreaSeriesStyle;)V";
+				const string __id = "setStyle.(Lcom/devexpress/dxcharts/RangeAreaSeriesStyle;)V";
 				JniArgumentValue* __args = stackalloc JniArgumentValue [1];
 				// The Handle is read only when a value is present, so assigning null does not
 				// throw on the managed side.
@@ -404,6 +404,6 @@ namespace DevExpress.Xamarin.Android.Charts
 		/// The single table of Java members for this class, created once per type and shared by all
 		/// instances and static handlers.
 		/// </summary>
-		static readonly JniPeerMembers _members = new XAPeerMembers ("com/devexpress/braroria/RangeAreaSeries", typeof (RangeAreaSeries));
+		static readonly JniPeerMembers _members = new XAPeerMembers ("com/devexpress/dxcharts/RangeAreaSeries", typeof (RangeAreaSeries));
 	}
 }

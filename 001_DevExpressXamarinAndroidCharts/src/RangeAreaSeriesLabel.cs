@@ -9,8 +9,8 @@ using Java.Interop;
 using Java.Lang;
 namespace DevExpress.Xamarin.Android.Charts
 {
-	// Metadata.xml XPath class reference: path="/api/package[@name='com.devexpress.braroria']/class[@name='RangeAreaSeriesLabel']"
-	[global::Android.Runtime.Register ("com/devexpress/braroria/RangeAreaSeriesLabel", DoNotGenerateAcw=true)]
+	// Metadata.xml XPath class reference: path="/api/package[@name='com.devexpress.dxcharts']/class[@name='RangeAreaSeriesLabel']"
+	[global::Android.Runtime.Register ("com/devexpress/dxcharts/RangeAreaSeriesLabel", DoNotGenerateAcw=true)]
 	public class RangeAreaSeriesLabel : global::DevExpress.Xamarin.Android.Charts.SeriesLabel {
 		/// <summary>
 		/// Handle of the Java RangeAreaSeriesLabel class, taken from the shared member table.
@@ -47,7 +47,7 @@ namespace DevExpress.Xamarin.Android.Charts
 		{
 		}
 
-		// Metadata.xml XPath constructor reference: path="/api/package[@name='com.devexpress.braroria']/class[@name='RangeAreaSeriesLabel']/constructor[@name='RangeAreaSeriesLabel' and count(parameter)=0]"
+		// Metadata.xml XPath constructor reference: path="/api/package[@name='com.devexpress.dxcharts']/class[@name='RangeAreaSeriesLabel']/constructor[@name='RangeAreaSeriesLabel' and count(parameter)=0]"
 		[Register (".ctor", "()V", "")]
 		public unsafe RangeAreaSeriesLabel () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
@@ -109,7 +109,7 @@ namespace DevExpress.Xamarin.Android.Charts
 		/// Angle of the label at the high edge, as a float held by Java; no range is checked here.
 		/// </summary>
 		public virtual unsafe float HighValueAngle {
-			// Metadata.xml XPath method reference: path="/api/package[@name='com.devexpress.braroria']/class[@name='RangeAreaSeriesLabel']/method[@name='getHighValueAngle' and count(parameter)=0]"
+			// Metadata.xml XPath method reference: path="/api/package[@name='com.devexpress.dxcharts']/class[@name='RangeAreaSeriesLabel']/method[@name='getHighValueAngle' and count(parameter)=0]"
 			[Register ("getHighValueAngle", "()F", "GetGetHighValueAngleHandler")]
 			get {
 				const string __id = "getHighValueAngle.()F";
@@ -119,7 +119,7 @@ namespace DevExpress.Xamarin.Android.Charts
 				return __rm;
 			}
 
-			// Metadata.xml XPath method reference: path="/api/package[@name='com.devexpress.braroria']/class[@name='RangeAreaSeriesLabel']/method[@name='setHighValueAngle' and count(parameter)=1 and parameter[1][@type='float']]"
+			// Metadata.xml XPath method reference: path="/api/package[@name='com.devexpress.dxcharts']/class[@name='RangeAreaSeriesLabel']/method[@name='setHighValueAngle' and count(parameter)=1 and parameter[1][@type='float']]"
 			[Register ("setHighValueAngle", "(F)V", "GetSetHighValueAngle_FHandler")]
 			set {
 				const string __id = "setHighValueAngle.(F)V";
@@ -148,19 +148,19 @@ namespace DevExpress.Xamarin.Android.Charts
 		}
 #pragma warning restore 0169
 
-		static Delegate cb_setKind_Lcom_devexpress_braroria_RangeSeriesLabelKind_;
+		static Delegate cb_setKind_Lcom_devexpress_dxcharts_RangeSeriesLabelKind_;
 #pragma warning disable 0169
-		static Delegate GetSetKind_Lcom_devexpress_braroria_RangeSeriesLabelKind_Handler ()
+		static Delegate GetSetKind_Lcom_devexpress_dxcharts_RangeSeriesLabelKind_Handler ()
 		{
-			if (cb_setKind_Lcom_devexpress_braroria_RangeSeriesLabelKind_ == null)
-				cb_setKind_Lcom_devexpress_braroria_RangeSeriesLabelKind_ = JNINativeWrapper.CreateDelegate ((Action<IntPtr, IntPtr, IntPtr>) n_SetKind_Lcom_devexpress_braroria_RangeSeriesLabelKind_);
-			return cb_setKind_Lcom_devexpress_braroria_RangeSeriesLabelKind_;
+			if (cb_setKind_Lcom_devexpress_dxcharts_RangeSeriesLabelKind_ == null)
+				cb_setKind_Lcom_devexpress_dxcharts_RangeSeriesLabelKind_ = JNINativeWrapper.CreateDelegate ((Action<IntPtr, IntPtr, IntPtr>) n_SetKind_Lcom_devexpress_dxcharts_RangeSeriesLabelKind_);
+			return cb_setKind_Lcom_devexpress_dxcharts_RangeSeriesLabelKind_;
 		}
 
 		/// <summary>
 		/// A null kind coming from Java reaches the setter as null.
 		/// </summary>
-		static void n_SetKind_Lcom_devexpress_braroria_RangeSeriesLabelKind_ (IntPtr jnienv, IntPtr native__this, IntPtr native_kind)
+		static void n_SetKind_Lcom_devexpress_dxcharts_RangeSeriesLabelKind_ (IntPtr jnienv, IntPtr native__this, IntPtr native_kind)
 		{
 			global::DevExpress.Xamarin.Android.Charts.RangeAreaSeriesLabel __this = global::Java.Lang.Object.GetObject<global::DevExpress.Xamarin.Android.Charts.RangeAreaSeriesLabel> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			global::DevExpress.Xamarin.Android.Charts.RangeSeriesLabelKind kind = global::Java.Lang.Object.GetObject<global::DevExpress.Xamarin.Android.Charts.RangeSeriesLabelKind> (native_kind, JniHandleOwnership.DoNotTransfer);
@@ -173,19 +173,19 @@ namespace DevExpress.Xamarin.Android.Charts
 		/// passed as a reference and not as a number.
 		/// </summary>
 		public virtual unsafe global::DevExpress.Xamarin.Android.Charts.RangeSeriesLabelKind Kind {
-			// Metadata.xml XPath method reference: path="/api/package[@name='com.devexpress.braroria']/class[@name='RangeAreaSeriesLabel']/method[@name='getKind' and count(parameter)=0]"
-			[Register ("getKind", "()Lcom/devexpress/braroria/RangeSeriesLabelKind;", "GetGetKindHandler")]
+			// Metadata.xml XPath method reference: path="/api/package[@name='com.devexpress.dxcharts']/class[@name='RangeAreaSeriesLabel']/method[@name='getKind' and count(parameter)=0]"
+			[Register ("getKind", "()Lcom/devexpress/dxcharts/RangeSeriesLabelKind;", "GetGetKindHandler")]
 			get {
-				const string __id = "getKind.()Lcom/devexpress/braroria/RangeSeriesLabelKind;";
+				const string __id = "getKind.()Lcom/devexpress/dxcharts/RangeSeriesLabelKind;";
 
 				var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod (__id, this, null);
 				return global::Java.Lang.Object.GetObject<global::DevExpress.Xamarin.Android.Charts.RangeSeriesLabelKind> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
 			}
 
-			// Metadata.xml XPath method reference: path="/api/package[@name='com.devexpress.braroria']/class[@name='RangeAreaSeriesLabel']/method[@name='setKind' and count(parameter)=1 and parameter[1][@type='com.devexpress.braroria.RangeSeriesLabelKind']]"
-			[Register ("setKind", "(Lcom/devexpress/braroria/RangeSeriesLabelKind;)V", "GetSetKind_Lcom_devexpress_braroria_RangeSeriesLabelKind_Handler")]
+			// Metadata.xml XPath method reference: path="/api/package[@name='com.devexpress.dxcharts']/class[@name='RangeAreaSeriesLabel']/method[@name='setKind' and count(parameter)=1 and parameter[1][@type='com.devexpress.dxcharts.RangeSeriesLabelKind']]"
+			[Register ("setKind", "(Lcom/devexpress/dxcharts/RangeSeriesLabelKind;)V", "GetSetKind_Lcom_devexpress_dxcharts_RangeSeriesLabelKind_Handler")]
 			set {
-				const string __id = "setKind.(Lcom/devexpress/braroria/RangeSeriesLabelKind;)V";
+				const string __id = "setKind.(Lcom/devexpress/dxcharts/RangeSeriesLabelKind;)V";
 				JniArgumentValue* __args = stackalloc JniArgumentValue [1];
 				// A null kind is sent to Java as a null reference; otherwise the peer handle is
 				// passed.
@@ -232,7 +232,7 @@ namespace DevExpress.Xamarin.Android.Charts
 		/// Angle of the label at the low edge; it is set separately from the high-edge angle.
 		/// </summary>
 		public virtual unsafe float LowValueAngle {
-			// Metadata.xml XPath method reference: path="/api/package[@name='com.devexpress.braroria']/class[@name='RangeAreaSeriesLabel']/method[@name='getLowValueAngle' and count(parameter)=0]"
+			// Metadata.xml XPath method reference: path="/api/package[@name='com.devexpress.dxcharts']/class[@name='RangeAreaSeriesLabel']/method[@name='getLowValueAngle' and count(parameter)=0]"
 			[Register ("getLowValueAngle", "()F", "GetGetLowValueAngleHandler")]
 			get {
 				const string __id = "getLowValueAngle.()F";
@@ -241,7 +241,7 @@ namespace DevExpress.Xamarin.Android.Charts
 				return __rm;
 			}
 
-			// Metadata.xml XPath method reference: path="/api/package[@name='com.devexpress.braroria']/class[@name='RangeAreaSeriesLabel']/method[@name='setLowValueAngle' and count(parameter)=1 and parameter[1][@type='float']]"
+			// Metadata.xml XPath method reference: path="/api/package[@name='com.devexpress.dxcharts']/class[@name='RangeAreaSeriesLabel']/method[@name='setLowValueAngle' and count(parameter)=1 and parameter[1][@type='float']]"
 			[Register ("setLowValueAngle", "(F)V", "GetSetLowValueAngle_FHandler")]
 			set {
 				const string __id = "setLowValueAngle.(F)V";
@@ -267,16 +267,16 @@ namespace DevExpress.Xamarin.Android.Charts
 		}
 #pragma warning restore 0169
 
-		static Delegate cb_setStyle_Lcom_devexpress_braroria_SeriesLabelStyle_;
+		static Delegate cb_setStyle_Lcom_devexpress_dxcharts_SeriesLabelStyle_;
 #pragma warning disable 0169
-		static Delegate GetSetStyle_Lcom_devexpress_braroria_SeriesLabelStyle_Handler ()
+		static Delegate GetSetStyle_Lcom_devexpress_dxcharts_SeriesLabelStyle_Handler ()
 		{
-			if (cb_setStyle_Lcom_devexpress_braroria_SeriesLabelStyle_ == null)
-				cb_setStyle_Lcom_devexpress_braroria_SeriesLabelStyle_ = JNINativeWrapper.CreateDelegate ((Action<IntPtr, IntPtr, IntPtr>) n_SetStyle_Lcom_devexpress_braroria_SeriesLabelStyle_);
-			return cb_setStyle_Lcom_devexpress_braroria_SeriesLabelStyle_;
+			if (cb_setStyle_Lcom_devexpress_dxcharts_SeriesLabelStyle_ == null)
+				cb_setStyle_Lcom_devexpress_dxcharts_SeriesLabelStyle_ = JNINativeWrapper.CreateDelegate ((Action<IntPtr, IntPtr, IntPtr>) n_SetStyle_Lcom_devexpress_dxcharts_SeriesLabelStyle_);
+			return cb_setStyle_Lcom_devexpress_dxcharts_SeriesLabelStyle_;
 		}
 
-		static void n_SetStyle_Lcom_devexpress_braroria_SeriesLabelStyle_ (IntPtr jnienv, IntPtr native__this, IntPtr native_style)
+		static void n_SetStyle_Lcom_devexpress_dxcharts_SeriesLabelStyle_ (IntPtr jnienv, IntPtr native__this, IntPtr native_style)
 		{
 			global::DevExpress.Xamarin.Android.Charts.RangeAreaSeriesLabel __this = global::Java.Lang.Object.GetObject<global::DevExpress.Xamarin.Android.Charts.RangeAreaSeriesLabel> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			global::DevExpress.Xamarin.Android.Charts.SeriesLabelStyle style = global::Java.Lang.Object.GetObject<global::DevExpress.Xamarin.Android.Charts.SeriesLabelStyle> (native_style, JniHandleOwnership.DoNotTransfer);
@@ -289,19 +289,19 @@ namespace DevExpress.Xamarin.Android.Charts
 		/// areas.
 		/// </summary>
 		public virtual unsafe global::DevExpress.Xamarin.Android.Charts.SeriesLabelStyle Style {
-			// Metadata.xml XPath method reference: path="/api/package[@name='com.devexpress.braroria']/class[@name='RangeAreaSeriesLabel']/method[@name='getStyle' and count(parameter)=0]"
-			[Register ("getStyle", "()Lcom/devexpress/braroria/SeriesLabelStyle;", "GetGetStyleHandler")]
+			// Metadata.xml XPath method reference: path="/api/package[@name='com.devexpress.dxcharts']/class[@name='RangeAreaSeriesLabel']/method[@name='getStyle' and count(parameter)=0]"
+			[Register ("getStyle", "()Lcom/devexpress/dxcharts/SeriesLabelStyle;", "GetGetStyleHandler")]
 			get {
-				const string __id = "getStyle.()Lcom/devexpress/braroria/SeriesLabelStyle;";
+				const string __id = "getStyle.()Lcom/devexpress/dxcharts/SeriesLabelStyle;";
 
 				var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod (__id, this, null);
 				return global::Java.Lang.Object.GetObject<global::DevExpress.Xamarin.Android.Charts.SeriesLabelStyle> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
 			}
 
-			// Metadata.xml XPath method reference: path="/api/package[@name='com.devexpress.braroria']/class[@name='RangeAreaSeriesLabel']/method[@name='setStyle' and count(parameter)=1 and parameter[1][@type='com.devexpress.braroria.SeriesLabelStyle']]"
-			[Register ("setStyle", "(Lcom/devexpress/braroria/SeriesLabelStyle;)V", "GetSetStyle_Lcom_devexpress_braroria_SeriesLabelStyle_Handler")]
+			// Metadata.xml XPath method reference: path="/api/package[@name='com.devexpress.dxcharts']/class[@name='RangeAreaSeriesLabel']/method[@name='setStyle' and count(parameter)=1 and parameter[1][@type='com.devexpress.dxcharts.SeriesLabelStyle']]"
+			[Register ("setStyle", "(Lcom/devexpress/dxcharts/SeriesLabelStyle;)V", "GetSetStyle_Lcom_devexpress_dxcharts_SeriesLabelStyle_Handler")]
 			set {
-				const string __id = "setStyle.(Lcom/devexpress/braroria/SeriesLabelStyle;)V";
+				const string __id = "setStyle.(Lcom/devexpress/dxcharts/SeriesLabelStyle;)V";
 				JniArgumentValue* __args = stackalloc JniArgumentValue [1];
 				// Null is sent as a null reference so the style can be cleared.
 				__args [0] = new JniArgumentValue ((value == null) ? IntPtr.Zero : value.Handle);
@@ -315,6 +315,6 @@ namespace DevExpress.Xamarin.Android.Charts
 		/// The one shared member table for the label class; every call and handler here looks up
 		/// its members through it.
 		/// </summary>
-		static readonly JniPeerMembers _members = new XAPeerMembers ("com/devexpress/braroria/RangeAreaSeriesLabel", typeof (RangeAreaSeriesLabel));
+		static readonly JniPeerMembers _members = new XAPeerMembers ("com/devexpress/dxcharts/RangeAreaSeriesLabel", typeof (RangeAreaSeriesLabel));
 	}
 }

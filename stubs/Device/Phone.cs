@@ -29,6 +29,7 @@ public class Phone : IDisposable
     StringBuilder sb;
     string lastOutput;
     bool printAll = true, syncing;
+    volatile bool spinning;
 
     public Phone(Action<string> print = null) => this.print = print ?? (_ => { });
 
@@ -82,14 +83,6 @@ public class Phone : IDisposable
     /// <summary>The text of the dialog waiting for an answer, or null.</summary>
     public string Alert => Invoke(() => dialogs.Count > 0 ? dialogs.Peek().Text : null);
 
-    /// <summary>The number of the first line of the page that holds the text, or 0.</summary>
-    public int Find(string text) => Invoke(() =>
-    {
-        var lines = Render().Split('\n');
-        var line = lines.FirstOrDefault(l => l.StartsWith('[') && l.Contains(text));
-        return line == null ? 0 : int.Parse(line[1..line.IndexOf(']')]);
-    });
-
     public void Dispose()
     {
         if (ui == null)
@@ -100,12 +93,12 @@ public class Phone : IDisposable
         ui = null;
     }
 
-    /// <summary>Waits until the UI thread has no work, no timer is due and no web request is open.</summary>
-    public void WaitIdle(int timeoutMs = 90000)
+    /// <summary>Waits until the UI thread has no work, no web request is open and no busy indicator turns.</summary>
+    public void WaitIdle(int timeoutMs = 20000)
     {
         var watch = Stopwatch.StartNew();
         for (int quiet = 0; quiet < 4 && watch.ElapsedMilliseconds < timeoutMs; Thread.Sleep(25))
-            quiet = ui.IsIdle && HttpWatch.Open == 0 ? quiet + 1 : 0;
+            quiet = ui.IsIdle && HttpWatch.Open == 0 && !spinning ? quiet + 1 : 0;
     }
 
     T Invoke<T>(Func<T> func)
@@ -154,7 +147,9 @@ public class Phone : IDisposable
     void OnIdle()
     {
         Sync();
-        var text = dialogs.Count > 0 ? dialogs.Peek().Text + "\n" : Render();
+        var page = Render();
+        spinning = dialogs.Count == 0 && page.Contains("    (busy)\n");
+        var text = dialogs.Count > 0 ? dialogs.Peek().Text + "\n" : page;
         if (text == lastOutput && !printAll)
             return;
         var (now, before) = (text.Split('\n'), lastOutput?.Split('\n') ?? []);
@@ -280,7 +275,7 @@ public class Phone : IDisposable
                 break;
             case InputView v:
                 Add(v, $"entry  [{(v is Entry { IsPassword: true } ? new string('*', v.Text?.Length ?? 0) : v.Text)}]"
-                    + (string.IsNullOrEmpty(v.Text) && v is Entry { Placeholder: { } ph } ? $" ({ph})" : "") + (v.IsReadOnly ? " (disabled)" : Disabled(v)));
+                    + (v is Entry { Placeholder: { } ph } ? $" ({ph})" : "") + (v.IsReadOnly ? " (disabled)" : Disabled(v)));
                 break;
             case Button b:
                 Add(b, $"button <{b.Text}>" + Disabled(b));

@@ -10,6 +10,7 @@ using Xunit;
 /// </summary>
 public sealed class Driver : IDisposable
 {
+    public static readonly string Outbox = Path.GetTempFileName();
     static readonly string Url = StartServer();
     public readonly string DataDir;
     public Phone Phone { get; private set; }
@@ -19,6 +20,7 @@ public sealed class Driver : IDisposable
         var server = SmokeSchoolServer.Start("http://127.0.0.1:0");
         var url = server.Urls.First() + "/SmokeSchoolWebAPI/api";
         Environment.SetEnvironmentVariable("SMOKESCHOOL_API_URL", url);
+        Environment.SetEnvironmentVariable("SMOKESCHOOL_OUTBOX", Outbox);
         return url;
     }
 
@@ -48,11 +50,17 @@ public sealed class Driver : IDisposable
     public string Screen => Phone.Screen;
     public string Alert => Phone.Alert;
 
+    /// <summary>The number of the enabled item that shows the text, once it shows (the app may still be loading).</summary>
     public int Find(string text)
     {
-        int n = Phone.Find(text);
-        Assert.True(n > 0, $"no \"{text}\" on the screen:\n{Screen}");
-        return n;
+        for (int i = 0; i < 100; i++, Thread.Sleep(100))
+        {
+            var line = Screen.Split('\n').FirstOrDefault(l => l.StartsWith('[') && l.Contains(text) && !l.EndsWith("(disabled)"));
+            if (line != null)
+                return int.Parse(line[1..line.IndexOf(']')]);
+        }
+        Assert.Fail($"no \"{text}\" on the screen:\n{Screen}");
+        return 0;
     }
 
     public void Tap(string button) => Phone.Do($"tap {Find($"<{button}>")}");

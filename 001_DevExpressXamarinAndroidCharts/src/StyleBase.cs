@@ -1,0 +1,32 @@
+using System;
+using Android.Runtime;
+using Java.Interop;
+
+namespace DevExpress.Xamarin.Android.Charts {
+	/// <summary>
+	/// Base of the style objects.
+	/// </summary>
+	[global::Android.Runtime.Register ("com/devexpress/dxcharts/StyleBase", DoNotGenerateAcw=true)]
+	public abstract class StyleBase : global::DevExpress.Xamarin.Android.Charts.ChartElement {
+
+		public override global::Java.Interop.JniPeerMembers JniPeerMembers {
+			get { return _members; }
+		}
+
+		protected override IntPtr ThresholdClass {
+			get { return _members.JniPeerType.PeerReference.Handle; }
+		}
+
+		protected override global::System.Type ThresholdType {
+			get { return _members.ManagedPeerType; }
+		}
+
+		/// <summary>
+		/// Used by the runtime to wrap an existing Java object without calling the Java
+		/// constructor.
+		/// </summary>
+		protected StyleBase (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
+
+		static readonly JniPeerMembers _members = new XAPeerMembers ("com/devexpress/dxcharts/StyleBase", typeof (StyleBase));
+	}
+}
