@@ -88,8 +88,8 @@ namespace SmokeSchoolTest.Pages
                 if (App.pageType == "Test")
                 {
                     // Test results are enabled for the instructor when either a complete key set
-                    // is present, or the black plume keys listed in the next condition are all
-                    // filled, or all 25 white plume keys are filled; any one of these is enough.
+                    // is present, or all 25 black plume keys are filled, or all 25 white plume
+                    // keys are filled; any one of these is enough.
                     if (App._SmokeSchoolTestKey != null && 
                         App._SmokeSchoolTestKey.BPlume1 != null &&
                         App._SmokeSchoolTestKey.BPlume2 != null &&
@@ -139,11 +139,15 @@ namespace SmokeSchoolTest.Pages
                         App._SmokeSchoolTestKey.WPlume21 != null &&
                         App._SmokeSchoolTestKey.WPlume22 != null &&
                         App._SmokeSchoolTestKey.WPlume23 != null &&
-                        App._SmokeSchoolTestKey.WPlume24 != null)
+                        App._SmokeSchoolTestKey.WPlume24 != null &&
+                        App._SmokeSchoolTestKey.WPlume25 != null)
                     {
                         ViewModel.IsEnabled = true;
                     }
                     else if (App._SmokeSchoolTestKey != null &&
+                        App._SmokeSchoolTestKey.BPlume1 != null &&
+                        App._SmokeSchoolTestKey.BPlume2 != null &&
+                        App._SmokeSchoolTestKey.BPlume3 != null &&
                         App._SmokeSchoolTestKey.BPlume4 != null &&
                         App._SmokeSchoolTestKey.BPlume5 != null &&
                         App._SmokeSchoolTestKey.BPlume6 != null &&

@@ -183,9 +183,9 @@ namespace SmokeSchoolTest.ViewModels
                     if (App._SmokeSchoolTestKey != null)
                     {
                         // The result button opens once the key is full: all 50 black and white
-                        // plumes, or black plumes 4 through 25, or all 25 white plumes. With any
-                        // gap, such as white plume 7 missing while black plumes 1 to 3 are also
-                        // empty, it stays off.
+                        // plumes, or all 25 black plumes, or all 25 white plumes. With any gap in
+                        // both colours, such as white plume 7 and black plume 2 missing, it stays
+                        // off.
                         if (App._SmokeSchoolTestKey.BPlume1.HasValue && App._SmokeSchoolTestKey.BPlume2.HasValue && App._SmokeSchoolTestKey.BPlume3.HasValue &&
                                 App._SmokeSchoolTestKey.BPlume4.HasValue && App._SmokeSchoolTestKey.BPlume5.HasValue && App._SmokeSchoolTestKey.BPlume6.HasValue &&
                                 App._SmokeSchoolTestKey.BPlume7.HasValue && App._SmokeSchoolTestKey.BPlume8.HasValue && App._SmokeSchoolTestKey.BPlume9.HasValue &&
@@ -206,7 +206,8 @@ namespace SmokeSchoolTest.ViewModels
                         {
                             IsEnabled = true;
                         }
-                        else if (App._SmokeSchoolTestKey.BPlume4.HasValue && App._SmokeSchoolTestKey.BPlume5.HasValue && App._SmokeSchoolTestKey.BPlume6.HasValue &&
+                        else if (App._SmokeSchoolTestKey.BPlume1.HasValue && App._SmokeSchoolTestKey.BPlume2.HasValue && App._SmokeSchoolTestKey.BPlume3.HasValue &&
+                                App._SmokeSchoolTestKey.BPlume4.HasValue && App._SmokeSchoolTestKey.BPlume5.HasValue && App._SmokeSchoolTestKey.BPlume6.HasValue &&
                                 App._SmokeSchoolTestKey.BPlume7.HasValue && App._SmokeSchoolTestKey.BPlume8.HasValue && App._SmokeSchoolTestKey.BPlume9.HasValue &&
                                 App._SmokeSchoolTestKey.BPlume10.HasValue && App._SmokeSchoolTestKey.BPlume11.HasValue && App._SmokeSchoolTestKey.BPlume12.HasValue &&
                                 App._SmokeSchoolTestKey.BPlume13.HasValue && App._SmokeSchoolTestKey.BPlume14.HasValue && App._SmokeSchoolTestKey.BPlume15.HasValue &&
@@ -304,9 +305,9 @@ namespace SmokeSchoolTest.ViewModels
                             // with no stored record, so no result exists to show.
                             if (App._practiceResult.ID != -9999)
                             {
-                                // The fetched list replaces the cached list only when a list is
-                                // already cached.
-                                if (App._practiceResults != null)
+                                // The fetched list replaces the cached list only when the fetch
+                                // succeeded.
+                                if (r1 != null)
                                 {
                                     App._practiceResults = r1;
                                 }

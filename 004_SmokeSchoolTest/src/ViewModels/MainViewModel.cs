@@ -607,7 +607,8 @@ namespace SmokeSchoolTest.ViewModels
                     {
                         var result = await APIService.UpdateSunglass(App._SmokeSchoolTestResult.SmokeSchoolTestID, isSunglass);
 
-                        App._SmokeSchoolTestResult.Sunglass = result;
+                        if (result)
+                            App._SmokeSchoolTestResult.Sunglass = isSunglass;
                     }
                 }
                 
