@@ -3,6 +3,7 @@
 // UI thread, shows the visible page as numbered lines and takes a person's commands. No renderer.
 using System.Collections.Concurrent;
 using System.Diagnostics;
+using System.Diagnostics.Tracing;
 using System.Reflection;
 using System.Runtime.Serialization;
 using System.Security.Cryptography;
@@ -39,7 +40,7 @@ public class Phone : IDisposable
     /// <summary>Starts the app as a launch does: the app is created, then OnStart.</summary>
     public void Start()
     {
-        HttpWatch.Watch();
+        Background.Watch();
         ui = new UiLoop();
         new Thread(() => { SynchronizationContext.SetSynchronizationContext(ui); ui.Run(OnIdle, Sync); }) { IsBackground = true, Name = "ui" }.Start();
         Invoke(() =>
@@ -93,12 +94,12 @@ public class Phone : IDisposable
         ui = null;
     }
 
-    /// <summary>Waits until the UI thread has no work, no web request is open and no busy indicator turns.</summary>
+    /// <summary>Waits until the UI thread has no work, no work it started runs elsewhere and no busy indicator turns.</summary>
     public void WaitIdle(int timeoutMs = 20000)
     {
         var watch = Stopwatch.StartNew();
         for (int quiet = 0; quiet < 4 && watch.ElapsedMilliseconds < timeoutMs; Thread.Sleep(25))
-            quiet = ui.IsIdle && HttpWatch.Open == 0 && !spinning ? quiet + 1 : 0;
+            quiet = ui.IsIdle && !Background.Busy && !spinning ? quiet + 1 : 0;
     }
 
     T Invoke<T>(Func<T> func)
@@ -381,7 +382,7 @@ class UiLoop : SynchronizationContext
 
     public void Run(Action onIdle, Action afterEach)
     {
-        ThreadId = Environment.CurrentManagedThreadId;
+        Background.UiThread = ThreadId = Environment.CurrentManagedThreadId;
         while (!stopped)
         {
             try
@@ -404,25 +405,52 @@ class UiLoop : SynchronizationContext
     }
 }
 
-/// <summary>Counts the web requests that are open, from the HTTP stack's own diagnostic events.</summary>
-static class HttpWatch
+/// <summary>
+/// Counts the work the app has running off the UI thread: the tasks that the UI thread started
+/// (Task.Run) until they end, and the web requests that are open, from the runtime's own events.
+/// A request's answer is still read for a moment after it ends.
+/// </summary>
+class Background : EventListener
 {
-    static int open;
-    public static int Open => Volatile.Read(ref open);
+    static readonly Background Instance = new();
+    static readonly ConcurrentDictionary<int, byte> tasks = new();
+    static int requests;
+    static long lastAnswer;
+    public static int UiThread;
 
-    static HttpWatch() => DiagnosticListener.AllListeners.Subscribe(new Observer<DiagnosticListener>(listener =>
+    public static bool Busy => Volatile.Read(ref requests) > 0 || !tasks.IsEmpty
+        || Stopwatch.GetElapsedTime(Interlocked.Read(ref lastAnswer)).TotalMilliseconds < 250;
+
+    public static void Watch() { }
+
+    protected override void OnEventSourceCreated(EventSource source)
+    {
+        if (source.Name == "System.Threading.Tasks.TplEventSource")
+            EnableEvents(source, EventLevel.Informational, (EventKeywords)(0x2 | 0x40));
+    }
+
+    protected override void OnEventWritten(EventWrittenEventArgs e)
+    {
+        if (e.EventName == "TaskScheduled" && Environment.CurrentManagedThreadId == UiThread)
+            tasks.TryAdd((int)e.Payload[2], 0);
+        else if (e.EventName == "TaskCompleted")
+            tasks.TryRemove((int)e.Payload[2], out _);
+    }
+
+    static Background() => DiagnosticListener.AllListeners.Subscribe(new Observer<DiagnosticListener>(listener =>
     {
         if (listener.Name == "HttpHandlerDiagnosticListener")
             listener.Subscribe(new Observer<KeyValuePair<string, object>>(e =>
             {
                 if (e.Key.EndsWith("HttpRequestOut.Start"))
-                    Interlocked.Increment(ref open);
+                    Interlocked.Increment(ref requests);
                 else if (e.Key.EndsWith("HttpRequestOut.Stop"))
-                    Interlocked.Decrement(ref open);
+                {
+                    Interlocked.Exchange(ref lastAnswer, Stopwatch.GetTimestamp());
+                    Interlocked.Decrement(ref requests);
+                }
             }));
     }));
-
-    public static void Watch() { }
 
     class Observer<T>(Action<T> next) : IObserver<T>
     {
