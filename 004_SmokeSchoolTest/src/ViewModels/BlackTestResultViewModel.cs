@@ -345,11 +345,10 @@ namespace SmokeSchoolTest.ViewModels
                                         
                                         IsBusy = false;
 
-                                        // FirstOrDefault returns null for an empty answer list,
-                                        // and reading BlackTR would then throw into the outer
-                                        // catch. A non-null BlackTR on the first answer decides
-                                        // which completion message is shown.
-                                        if(App._AllAnswers.FirstOrDefault().BlackTR != null)
+                                        // A non-null BlackTR on the first answer decides which
+                                        // completion message is shown; with no answers yet the
+                                        // key is only saved.
+                                        if(App._AllAnswers.FirstOrDefault()?.BlackTR != null)
                                         {
                                             await Application.Current.MainPage.DisplayAlert("Complete", "All black smoke answers have been saved and all student tests have been evaluated.", "OK");
                                         }

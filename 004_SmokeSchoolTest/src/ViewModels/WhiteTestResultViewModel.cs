@@ -341,10 +341,9 @@ namespace SmokeSchoolTest.ViewModels
 
                                     // WhiteTR on the first answer row decides which message is
                                     // shown. A non-null value is treated as "all student tests
-                                    // have been evaluated". FirstOrDefault returns null on an
-                                    // empty list, so an empty list throws here and ends in the
-                                    // catch block's alert.
-                                    if (App._AllAnswers.FirstOrDefault().WhiteTR != null)
+                                    // have been evaluated"; with no answers yet the key is only
+                                    // saved.
+                                    if (App._AllAnswers.FirstOrDefault()?.WhiteTR != null)
                                     {
                                         await Application.Current.MainPage.DisplayAlert("Complete", "All white smoke answers have been saved and all student tests have been evaluated.", "OK");
                                     }
