@@ -57,14 +57,14 @@ namespace SmokeSchoolTest.ViewModels
                         {
                             Device.BeginInvokeOnMainThread(() =>
                             {
-                                App.stopWatch.Stop();
+                                App.stopWatch.Reset();
                                 App.ClearAll();
 
                                 var page = new LoginPage();
                                 var navigationPage = new NavigationPage(page);
                                 NavigationPage.SetHasNavigationBar(navigationPage, false);
 
-                                _navigation.PushAsync(navigationPage);
+                                Application.Current.MainPage.Navigation.PushAsync(navigationPage);
                                 
                             }
                             );
@@ -521,6 +521,7 @@ namespace SmokeSchoolTest.ViewModels
                         if (result != null)
                         {
                             App._SmokeSchoolTestResult = result;
+                            App.IsExpired = result.ExpiredCourseID != null;
 
                             if (result.Sunglass != null)
                             {
