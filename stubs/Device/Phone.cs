@@ -147,6 +147,8 @@ public class Phone : IDisposable
 
     void OnIdle()
     {
+        if (app == null)
+            return;
         Sync();
         var page = Render();
         spinning = dialogs.Count == 0 && page.Contains("    (busy)\n");
