@@ -252,7 +252,7 @@ public class Phone : IDisposable
     {
         var list = labels.Where(l => l.IsVisible && !string.IsNullOrEmpty(l.Text)).ToList();
         var usual = list.GroupBy(l => l.TextColor).OrderByDescending(g => g.Count()).FirstOrDefault()?.Key;
-        return string.Join(" | ", list.Select(l => l.Text + (list.Count > 1 && l.TextColor != usual ? $" [{ColorName(l.TextColor)}]" : "")));
+        return string.Join(" | ", list.Select(l => l.Text + (list.Count > 1 && l.TextColor != usual && ColorName(l.TextColor) is { } c ? $" [{c}]" : "")));
     }
 
     void Walk(Element e, bool inRow)
@@ -312,7 +312,7 @@ public class Phone : IDisposable
         {
             var kind = r == 0 && g.HeaderHeight > 0 ? "header" : "row   ";
             var color = r == 0 && g.HeaderHeight > 0 ? null : ColorName(rows[r].BackgroundColor);
-            sb.AppendLine($"    {kind} {RowText(rows[r].Children.OfType<Label>())}" + (color != null ? $"  ({color})" : ""));
+            sb.AppendLine($"    {kind} {RowText(rows[r].Children.SelectMany(c => new[] { c }.Concat(((IElementController)c).Descendants())).OfType<Label>())}" + (color != null ? $"  ({color})" : ""));
             foreach (var child in rows[r].Children.Where(c => c is not Label))
                 Walk(child, true);
         }

@@ -148,12 +148,13 @@ namespace SmokeSchoolTest.ViewModels
             minVal = coll.Min(x => x.PlumeValue);
 
                 // When every trainee gave the same reading, the range would have zero width. It is
-                // widened by 15 on each side and kept within 0 to 75. For example, all readings of
-                // 20 give 5 to 35, and all readings of 70 give 55 to 75.
+                // widened by 15 on each side and kept within 0 to 75, or up to the reading when it
+                // lies above 75. For example, all readings of 20 give 5 to 35, all readings of 70
+                // give 55 to 75, and all readings of 90 give 75 to 90.
                 if(minVal == maxVal)
                 {
                     minVal = (minVal - 15 < 0 ) ? 0 : minVal - 15;
-                    maxVal = (maxVal +15 > 75) ? 75 : maxVal + 15;
+                    maxVal = (maxVal +15 > 75) ? Math.Max(maxVal, 75) : maxVal + 15;
                 }
 
             // The range is then stretched so the measured value is always on the chart. For

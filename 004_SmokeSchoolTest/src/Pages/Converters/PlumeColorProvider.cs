@@ -26,7 +26,7 @@ namespace SmokeSchoolTest.Pages.Converters
             }
 
             // Override each row style
-            return (rowIndex % 2) == 0 ? new Color(242, 242, 242) : new Color(255, 255, 255);
+            return (rowIndex % 2) == 0 ? Color.FromRgb(242, 242, 242) : new Color(255, 255, 255);
         }
     }
     /// <summary>
@@ -43,7 +43,7 @@ namespace SmokeSchoolTest.Pages.Converters
                 return Color.LightPink;
 
             // Override each row style
-            return (rowIndex % 2) == 0 ? new Color(242, 242, 242) : new Color(255, 255, 255);
+            return (rowIndex % 2) == 0 ? Color.FromRgb(242, 242, 242) : new Color(255, 255, 255);
         }
     }
 
