@@ -83,5 +83,13 @@ public sealed class Driver : IDisposable
         Type("Password", password);
     }
 
+    /// <summary>Sets Plume1..25 of an answer or key row to the given values.</summary>
+    public static T Plumes<T>(T row, Func<int, int?> value)
+    {
+        for (int i = 1; i <= 25; i++)
+            typeof(T).GetProperty($"Plume{i}").SetValue(row, value(i));
+        return row;
+    }
+
     public void Dispose() => Phone?.Dispose();
 }

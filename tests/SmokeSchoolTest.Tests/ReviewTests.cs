@@ -10,13 +10,6 @@ public class ReviewTests
 {
     const int Sam = 2, Lena = 3;
 
-    static T Plumes<T>(T target, Func<int, int?> value)
-    {
-        for (int i = 1; i <= 25; i++)
-            typeof(T).GetProperty($"Plume{i}").SetValue(target, value(i));
-        return target;
-    }
-
     static Task<SmokeSchoolTestResult> Attempt(int student) =>
         APIService.GetTestResultsAsync(new AuthenticateResponseModel { studentID = student, courseID = 4711, TestNo = 1 });
 
@@ -35,14 +28,14 @@ public class ReviewTests
     {
         var sam = (await Attempt(Sam)).SmokeSchoolTestID;
         var lena = (await Attempt(Lena)).SmokeSchoolTestID;
-        await APIService.SaveWhiteTestResult(Plumes(new WhiteSmokeTestResult { SmokeSchoolTestID = sam }, i => i == 3 ? 75 : i == 7 ? 10 : 40));
-        await APIService.SaveBlackTestResult(Plumes(new BlackSmokeTestResult { SmokeSchoolTestID = sam }, i => i == 2 ? 60 : 30));
-        await APIService.SaveWhiteTestResult(Plumes(new WhiteSmokeTestResult { SmokeSchoolTestID = lena }, i => i == 3 ? 55 : 40));
-        await APIService.SaveBlackTestResult(Plumes(new BlackSmokeTestResult { SmokeSchoolTestID = lena }, i => 30));
+        await APIService.SaveWhiteTestResult(Driver.Plumes(new WhiteSmokeTestResult { SmokeSchoolTestID = sam }, i => i == 3 ? 75 : i == 7 ? 10 : 40));
+        await APIService.SaveBlackTestResult(Driver.Plumes(new BlackSmokeTestResult { SmokeSchoolTestID = sam }, i => i == 2 ? 60 : 30));
+        await APIService.SaveWhiteTestResult(Driver.Plumes(new WhiteSmokeTestResult { SmokeSchoolTestID = lena }, i => i == 3 ? 55 : 40));
+        await APIService.SaveBlackTestResult(Driver.Plumes(new BlackSmokeTestResult { SmokeSchoolTestID = lena }, i => 30));
         await APIService.UpdateSunglass(sam, true);
         var key = await APIService.GetTestKeysAsync(new AuthenticateResponseModel { studentID = 1, courseID = 4711, TestNo = 1 });
-        await APIService.SaveWhiteTestKey(new PostWhiteKey { testkey = Plumes(new WhiteSmokeTestKey { SmokeSchoolTestKeyID = key.ID }, i => 40) });
-        await APIService.SaveBlackTestKey(new PostBlackKey { testkey = Plumes(new BlackSmokeTestKey { SmokeSchoolTestKeyID = key.ID }, i => 30) });
+        await APIService.SaveWhiteTestKey(new PostWhiteKey { testkey = Driver.Plumes(new WhiteSmokeTestKey { SmokeSchoolTestKeyID = key.ID }, i => 40) });
+        await APIService.SaveBlackTestKey(new PostBlackKey { testkey = Driver.Plumes(new BlackSmokeTestKey { SmokeSchoolTestKeyID = key.ID }, i => 30) });
         phone.LogIn("instructor1", "Teach#2024");
         phone.Tap("Test");
         phone.Tap("Test Result");

@@ -24,12 +24,7 @@ public class TestDayTests
         return sheet;
     }
 
-    static T Fill<T>(T row, int?[] sheet)
-    {
-        for (int i = 0; i < 25; i++)
-            typeof(T).GetProperty($"Plume{i + 1}").SetValue(row, sheet[i]);
-        return row;
-    }
+    static T Fill<T>(T row, int?[] sheet) => Driver.Plumes(row, i => sheet[i - 1]);
 
     static async Task<int> Answer(int student, string colour, int?[] sheet)
     {
