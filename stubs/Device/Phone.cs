@@ -54,11 +54,15 @@ public class Phone : IDisposable
                 DependencyService.Register<IDeserializer, PropertyStore>();
                 formsReady = true;
             }
-            MessagingCenter.Subscribe<Page, AlertArguments>(this, Page.AlertSignalName, (_, a) => dialogs.Enqueue((
-                $"*** ALERT \"{a.Title}\": {a.Message}\n    answer: {(a.Accept != null ? $"[{a.Accept}] " : "")}[{a.Cancel}]",
-                s => Is(s, a.Accept) ? a.Result.TrySetResult(true) : Is(s, a.Cancel) && a.Result.TrySetResult(false))));
+            MessagingCenter.Subscribe<Page, AlertArguments>(this, Page.AlertSignalName, (_, a) =>
+            {
+                UiThreadOnly();
+                dialogs.Enqueue(($"*** ALERT \"{a.Title}\": {a.Message}\n    answer: {(a.Accept != null ? $"[{a.Accept}] " : "")}[{a.Cancel}]",
+                    s => Is(s, a.Accept) ? a.Result.TrySetResult(true) : Is(s, a.Cancel) && a.Result.TrySetResult(false)));
+            });
             MessagingCenter.Subscribe<Page, ActionSheetArguments>(this, Page.ActionSheetSignalName, (_, a) =>
             {
+                UiThreadOnly();
                 var options = new[] { a.Destruction }.Concat(a.Buttons ?? []).Append(a.Cancel).Where(o => o != null).ToList();
                 dialogs.Enqueue(($"*** ACTION SHEET \"{a.Title}\"\n    answer: {string.Join(" ", options.Select(o => $"[{o}]"))}",
                     s => options.FirstOrDefault(o => Is(s, o)) is { } o && a.Result.TrySetResult(o)));
@@ -94,12 +98,12 @@ public class Phone : IDisposable
         ui = null;
     }
 
-    /// <summary>Waits until the UI thread has no work, no work it started runs elsewhere and no busy indicator turns.</summary>
+    /// <summary>Waits until the UI thread has no work and either a dialog waits for an answer, or no work it started runs elsewhere and no busy indicator turns.</summary>
     public void WaitIdle(int timeoutMs = 20000)
     {
         var watch = Stopwatch.StartNew();
         for (int quiet = 0; quiet < 4 && watch.ElapsedMilliseconds < timeoutMs; Thread.Sleep(25))
-            quiet = ui.IsIdle && !Background.Busy && !spinning ? quiet + 1 : 0;
+            quiet = ui.IsIdle && (dialogs.Count > 0 || !Background.Busy && !spinning) ? quiet + 1 : 0;
     }
 
     T Invoke<T>(Func<T> func)
@@ -110,6 +114,13 @@ public class Phone : IDisposable
     }
 
     void Invoke(Action action) => Invoke(() => { action(); return 0; });
+
+    // As on Android, a dialog can only be made on the UI thread: elsewhere the request throws.
+    void UiThreadOnly()
+    {
+        if (Environment.CurrentManagedThreadId != ui.ThreadId)
+            throw new InvalidOperationException("a dialog was requested off the UI thread");
+    }
 
     static bool Is(string a, string b) => b != null && a.Equals(b, StringComparison.OrdinalIgnoreCase);
 
