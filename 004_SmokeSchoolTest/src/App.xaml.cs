@@ -96,7 +96,7 @@ namespace SmokeSchoolTest
             }
 
             MainPage = new NavigationPage(new MainPage());
-            NavigationPage.SetHasNavigationBar(this, false);
+            NavigationPage.SetHasNavigationBar(((NavigationPage)MainPage).RootPage, false);
             // Each construction begins with the landing page marked as not yet loaded.
             hasLoadLandingPage = false;
             

@@ -9,11 +9,20 @@ public class AccountTests
         using var phone = new Driver();
         phone.LogIn("student1", "Smoke#2024");
         Assert.Contains("Sunglasses", phone.Screen);
+        Assert.False(phone.MainPageShowsNavigationBar);
         phone.Tap("Log Out");
 
         phone.LogIn("instructor1", "Teach#2024");
         phone.Find("<Generate Authorization Code>");
         Assert.DoesNotContain("Sunglasses", phone.Screen);
+        phone.Tap("Log Out");
+
+        // The main page's load fails: the alert comes, and the page is left usable, not busy.
+        phone.Fail("/smokeschool/getpracticeresult");
+        phone.LogIn("student1", "Smoke#2024");
+        Assert.Contains("Fail to get practice results", phone.Dismiss("Close"));
+        Assert.Contains("<Practice> (disabled)", phone.Screen);
+        Assert.DoesNotContain("(busy)", phone.Screen);
     }
 
     [Fact]
@@ -88,5 +97,11 @@ public class AccountTests
         phone.Tap("FAQ");
         Assert.Contains("Q: Where do I get the authorization code?", phone.Screen);
         Assert.Contains("A: Your instructor gives it out on the day of the course.", phone.Screen);
+
+        phone.Phone.Do("back");
+        phone.Fail("/account/getfaq");
+        phone.Tap("FAQ");
+        Assert.Contains("Fail to get FAQ", phone.Dismiss("Close"));
+        Assert.DoesNotContain("(busy)", phone.Screen);
     }
 }

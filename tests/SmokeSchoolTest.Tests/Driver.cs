@@ -1,5 +1,7 @@
+using System.Net;
 using SmokeSchoolDevice;
 using SmokeSchoolTest;
+using SmokeSchoolTest.Services;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -12,6 +14,7 @@ public sealed class Driver : IDisposable
 {
     public static readonly string Outbox = Path.GetTempFileName();
     static readonly string Url = StartServer();
+    static readonly HttpClient Client = APIService.httpClient;
     public readonly string DataDir;
     public Phone Phone { get; private set; }
 
@@ -38,6 +41,7 @@ public sealed class Driver : IDisposable
     public void Launch()
     {
         Phone?.Dispose();
+        APIService.httpClient = Client;
         App.ClearAll();
         App.IsExpired = false;
         App.AuthMessage = null;
@@ -46,6 +50,13 @@ public sealed class Driver : IDisposable
         Phone = new Phone();
         Phone.Start();
     }
+
+    /// <summary>Until the next launch, the app's requests to the endpoint (the end of their path) get a server error.</summary>
+    public void Fail(string endpoint) => APIService.httpClient = new HttpClient(new Outage(endpoint)) { Timeout = Client.Timeout };
+
+    /// <summary>Whether the app's root navigation shows its bar over the main page.</summary>
+    public bool MainPageShowsNavigationBar =>
+        Xamarin.Forms.NavigationPage.GetHasNavigationBar(((Xamarin.Forms.NavigationPage)App.Current.MainPage).RootPage);
 
     public string Screen => Phone.Screen;
     public string Alert => Phone.Alert;
@@ -91,5 +102,16 @@ public sealed class Driver : IDisposable
         return row;
     }
 
-    public void Dispose() => Phone?.Dispose();
+    public void Dispose()
+    {
+        Phone?.Dispose();
+        APIService.httpClient = Client;
+    }
+
+    sealed class Outage(string endpoint) : DelegatingHandler(new HttpClientHandler())
+    {
+        protected override Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken token) =>
+            request.RequestUri.AbsolutePath.EndsWith(endpoint) ? Task.FromResult(new HttpResponseMessage(HttpStatusCode.InternalServerError))
+                : base.SendAsync(request, token);
+    }
 }

@@ -74,6 +74,11 @@ public class ReviewTests
         Assert.Contains("header Name | Difference 1 | Difference 2 | Difference 3 | Difference 4", phone.Screen);
         Assert.Contains("row    Sam Carter | -5 | 10 | -15 | 20", phone.Screen);
         Assert.Contains("row    Lena Brooks | 0 | 0 | 5 | -5", phone.Screen);
+
+        phone.Phone.Do("back");
+        phone.Fail("/smokeschool/getpracticeresultlist");
+        phone.Phone.Do($"pick {phone.Find("Select Practice No.")} Practice 3");
+        Assert.Contains("Fail to get instructor practice result list", phone.Dismiss("Close"));
     }
 
     [Fact]

@@ -7,8 +7,10 @@ public class StartTests
     {
         using var phone = new Driver(agreed: false);
         Assert.Contains("EULA", phone.Screen);
+        Assert.False(phone.MainPageShowsNavigationBar);
         phone.Tap("I Agree");
         Assert.Contains("(Authorization Code)", phone.Screen);
+        Assert.False(phone.MainPageShowsNavigationBar);
 
         phone.Launch();
         Assert.DoesNotContain("EULA", phone.Screen);

@@ -152,10 +152,9 @@ namespace SmokeSchoolTest.Controls
             var _this = bindable as NumberPicker;
             if (_this != null)
             {
-                // A null IsFalloutVisible cannot be unboxed to bool here, so setting the property
-                // to null throws instead of hiding or showing the checkbox.
-                _this.chkFallout.IsVisible = (bool)newValue;
-                _this.lblCheck.IsVisible = (bool)newValue;
+                // A null IsFalloutVisible (not set) shows the checkbox, as before any value was set.
+                _this.chkFallout.IsVisible = (bool?)newValue ?? true;
+                _this.lblCheck.IsVisible = (bool?)newValue ?? true;
             }
 
         }

@@ -15,9 +15,9 @@ namespace SmokeSchoolTest.ViewModels
                 // Cleared before switching pages so later launches skip the agreement.
                 App.IsInitialLaunch = false;
                 var navigationPage = new NavigationPage(new MainPage());
-                // The bar is hidden on the NavigationPage itself, not on MainPage, so the
-                // agreement flow's replacement root shows no navigation bar.
-                NavigationPage.SetHasNavigationBar(navigationPage, false);
+                // The bar is hidden on MainPage, the page whose setting the NavigationPage reads,
+                // so the agreement flow's replacement root shows no navigation bar.
+                NavigationPage.SetHasNavigationBar(navigationPage.RootPage, false);
                 // Replacing the root page discards the agreement page, so Back cannot return to
                 // it.
                 Application.Current.MainPage = navigationPage;

@@ -41,6 +41,12 @@ namespace SmokeSchoolTest.ViewModels
             Task.Run(async () =>
             {
                 List<FAQ> list = await APIService.getFAQs();
+                // A failed load says so on the UI thread and ends with an empty list.
+                if (list == null)
+                {
+                    list = new List<FAQ>();
+                    Device.BeginInvokeOnMainThread(() => Application.Current.MainPage.DisplayAlert("Error", "Fail to get FAQ, please check your internet connection.", "Close"));
+                }
                 ObservableCollection<FAQItem> _items = new ObservableCollection<FAQItem>();
                 foreach(FAQ question in list)
                 {

@@ -79,6 +79,9 @@ namespace SmokeSchoolTest.ViewModels
             if (App._CurrentChartItem.PlumeNo != "Total"){
 
                 int plumenumber = Convert.ToInt32(App._CurrentChartItem.PlumeNo);
+                // The selections start at the opened plume, so a later change of one keeps the other.
+                _selectedType = charttype;
+                _selectedPlume = plumenumber - 1;
                 GetPlumeCounts(plumenumber, charttype);
             }
 

@@ -479,10 +479,10 @@ namespace SmokeSchoolTest.ViewModels
         }
 
         /// <summary>
-        /// This is a plain field with no change notification. It is set only in the constructor and
-        /// is read by the detail lookup.
+        /// This is a plain field with no change notification. It starts empty, is set in the
+        /// constructor when the app-wide results exist, and is read by the detail lookup.
         /// </summary>
-        public List<Person> FailList;
+        public List<Person> FailList = new List<Person>();
         
         private List<FailItem> _failitemlist;
 

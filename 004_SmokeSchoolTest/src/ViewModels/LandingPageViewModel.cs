@@ -302,8 +302,9 @@ namespace SmokeSchoolTest.ViewModels
                             // login can show up.
                             var r1 = await APIService.GetPracticeResult(App.loginResponse.courseID, App.loginResponse.TestNo, App.loginResponse.studentID);
                             // ID -9999 marks the placeholder that GetData creates for a practice
-                            // with no stored record, so no result exists to show.
-                            if (App._practiceResult.ID != -9999)
+                            // with no stored record, so no result exists to show. A null current
+                            // practice (an earlier tap found no match) is looked up again.
+                            if (App._practiceResult?.ID != -9999)
                             {
                                 // The fetched list replaces the cached list only when the fetch
                                 // succeeded.
@@ -665,10 +666,11 @@ namespace SmokeSchoolTest.ViewModels
                     if (App._practiceResults != null)
                     {
                         // FirstOrDefault gives null when no record matches, and that null leads to
-                        // the placeholder branch below.
+                        // the placeholder branch below, as does (with no cached list) a current
+                        // practice of another number.
                         App._practiceResult = App._practiceResults.Where(a => a.PracticeNo == practiceno).FirstOrDefault();
                     }
-                    if (App._practiceResult == null)
+                    if (App._practiceResult == null || App._practiceResult.PracticeNo != practiceno)
                     {
                         App._practiceResult = new PracticeResultView();
                         App._practiceResult.ID = -9999;
@@ -677,7 +679,7 @@ namespace SmokeSchoolTest.ViewModels
                         // to the current session.
                         App._practiceResult.CourseID = App.loginResponse.courseID;
                         App._practiceResult.TestNo = App.loginResponse.TestNo;
-                        App._practiceResults.Add(App._practiceResult);
+                        App._practiceResults?.Add(App._practiceResult);
                     }
                     // Students get the result button only in Practice mode.
                     if (App.pageType == "Practice")
@@ -693,14 +695,14 @@ namespace SmokeSchoolTest.ViewModels
                     {
                         App._practiceKey = App._practiceKeys.Where(a => a.PracticeNo == practiceno).FirstOrDefault();
                     }
-                    if (App._practiceKey == null)
+                    if (App._practiceKey == null || App._practiceKey.PracticeNo != practiceno)
                     {
                         App._practiceKey = new PracticeKey();
                         App._practiceKey.ID = -9999;
                         App._practiceKey.PracticeNo = practiceno;
                         App._practiceKey.CourseID = App.loginResponse.courseID;
                         App._practiceKey.TestNo = App.loginResponse.TestNo;
-                        App._practiceKeys.Add(App._practiceKey);
+                        App._practiceKeys?.Add(App._practiceKey);
                     }
                     // The class result list loads on a background task, so this method returns and
                     // enables practice entry before the list arrives. IsEnabled changes only once
@@ -709,7 +711,7 @@ namespace SmokeSchoolTest.ViewModels
                         var r2 = await APIService.GetPracticeResultList(App.loginResponse.courseID, App.loginResponse.TestNo, practiceno);
                         if (r2 == null)
                         {
-                            await Application.Current.MainPage.DisplayAlert("Error", "Fail to get instructor practice result list, please try again.", "Close");
+                            await Device.InvokeOnMainThreadAsync(() => Application.Current.MainPage.DisplayAlert("Error", "Fail to get instructor practice result list, please try again.", "Close"));
                         }
                         else
                         {

@@ -74,7 +74,7 @@ namespace SmokeSchoolTest.ViewModels
                 App.AuthMessage = "";
                 var page = new MainPage();
                 var navigationPage = new NavigationPage(page);
-                NavigationPage.SetHasNavigationBar(navigationPage, false);
+                NavigationPage.SetHasNavigationBar(page, false);
                 
                 Application.Current.MainPage = navigationPage;
             });

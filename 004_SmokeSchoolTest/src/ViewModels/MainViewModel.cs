@@ -580,7 +580,7 @@ namespace SmokeSchoolTest.ViewModels
 
                     if (ErrorMsg != "")
                     {
-                        await Xamarin.Forms.Application.Current.MainPage.DisplayAlert("Error",ErrorMsg,"Close");
+                        await Device.InvokeOnMainThreadAsync(() => Xamarin.Forms.Application.Current.MainPage.DisplayAlert("Error",ErrorMsg,"Close"));
                         IsEnabled = false;
                         App.loginResponse.TestNo = 0;
                         SelectedIndex = 0;

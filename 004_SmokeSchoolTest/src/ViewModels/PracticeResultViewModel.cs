@@ -121,8 +121,9 @@ namespace SmokeSchoolTest.ViewModels
                     List<PracticeResultView> prs = await APIService.GetPracticeResult(App.loginResponse.courseID, App.loginResponse.TestNo, App.loginResponse.studentID);
                     // ID -9999 on the cached result marks that no practice keys have been posted
                     // yet; in that case the fresh list fetched above is discarded and only the
-                    // info alert is shown.
-                    if (App._practiceResult.ID != -9999)//if practice keys have been posted
+                    // info alert is shown. A null cached result (an earlier tap found no match) is
+                    // looked up again.
+                    if (App._practiceResult?.ID != -9999)//if practice keys have been posted
                     {
                         // A null list from the service keeps the previously cached results, so a
                         // failed fetch still lets the lookup below run against older data.
