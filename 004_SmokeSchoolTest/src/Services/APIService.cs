@@ -173,7 +173,7 @@ namespace SmokeSchoolTest.Services
                         else
                         {
                             //If no getting AuthenticateResponseModel, string expected
-                            App.AuthMessage = JsonConvert.DeserializeObject<string>(result).ToString();
+                            App.AuthMessage = JsonConvert.DeserializeObject<string>(result)?.ToString() ?? "";
                         }
 
                         return null;
@@ -319,10 +319,9 @@ namespace SmokeSchoolTest.Services
                                    AuthenticationHeaderValue auth = new AuthenticationHeaderValue("Basic", Convert.ToBase64String(buffer));
                                    httpClient.DefaultRequestHeaders.Authorization = auth;
 
-                                   // The username is appended without URL encoding. Characters
-                                   // such as '&', '#', '+' or spaces change the query string the
-                                   // server receives.
-                                   var uri = url_pre + "/account/security?username=" + username;
+                                   // The username is URL-encoded, so characters such as '&', '#',
+                                   // '+' or spaces reach the server as typed.
+                                   var uri = url_pre + "/account/security?username=" + WebUtility.UrlEncode(username);
 
                                    HttpResponseMessage response = await httpClient.GetAsync(uri);
 

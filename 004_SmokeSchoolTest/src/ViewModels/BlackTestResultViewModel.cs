@@ -1288,11 +1288,11 @@ namespace SmokeSchoolTest.ViewModels
                 // session.
                 App.ClearAll();
 
-                // The login page is wrapped in its own NavigationPage with the bar hidden. It is
-                // then pushed onto the current stack rather than replacing the main page.
+                // The login page is wrapped in its own NavigationPage with the bar hidden. It
+                // replaces the main page, so Back cannot return to this page and its cleared records.
                 NavigationPage navigationPage = new NavigationPage(new LoginPage());
                 NavigationPage.SetHasNavigationBar(navigationPage, false);
-                _navigation.PushAsync(navigationPage);
+                Application.Current.MainPage = navigationPage;
             });
         }
         #endregion

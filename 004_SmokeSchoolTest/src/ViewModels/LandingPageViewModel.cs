@@ -713,7 +713,8 @@ namespace SmokeSchoolTest.ViewModels
                         {
                             await Device.InvokeOnMainThreadAsync(() => Application.Current.MainPage.DisplayAlert("Error", "Fail to get instructor practice result list, please try again.", "Close"));
                         }
-                        else
+                        // A list of a practice that is no longer the selected one is dropped.
+                        else if (practiceno == App._practiceno)
                         {
                             App._instructorPracticeResultList = r2;
                             // The result button opens only when at least one student has a result

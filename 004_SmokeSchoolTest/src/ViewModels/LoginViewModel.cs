@@ -66,6 +66,7 @@ namespace SmokeSchoolTest.ViewModels
 
                 if(App.loginResponse.courseID== -9999)
                 {
+                    App.ClearAll();
                     ErrorMessage = "There is no smoke test course today.";
                     IsBusy = false;
                     return;

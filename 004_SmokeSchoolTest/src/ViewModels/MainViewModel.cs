@@ -659,31 +659,31 @@ namespace SmokeSchoolTest.ViewModels
             }
 
             testresult.SmokeSchoolTestID = App._SmokeSchoolTestResult.SmokeSchoolTestID;
-            testresult.Plume1 = App._SmokeSchoolTestResult.BlackPlume1;
-            testresult.Plume2 = App._SmokeSchoolTestResult.BlackPlume2;
-            testresult.Plume3 = App._SmokeSchoolTestResult.BlackPlume3;
-            testresult.Plume4 = App._SmokeSchoolTestResult.BlackPlume4;
-            testresult.Plume5 = App._SmokeSchoolTestResult.BlackPlume5;
-            testresult.Plume6 = App._SmokeSchoolTestResult.BlackPlume6;
-            testresult.Plume7 = App._SmokeSchoolTestResult.BlackPlume7;
-            testresult.Plume8 = App._SmokeSchoolTestResult.BlackPlume8;
-            testresult.Plume9 = App._SmokeSchoolTestResult.BlackPlume9;
-            testresult.Plume10 = App._SmokeSchoolTestResult.BlackPlume10;
-            testresult.Plume11 = App._SmokeSchoolTestResult.BlackPlume11;
-            testresult.Plume12 = App._SmokeSchoolTestResult.BlackPlume12;
-            testresult.Plume13 = App._SmokeSchoolTestResult.BlackPlume13;
-            testresult.Plume14 = App._SmokeSchoolTestResult.BlackPlume14;
-            testresult.Plume15 = App._SmokeSchoolTestResult.BlackPlume15;
-            testresult.Plume16 = App._SmokeSchoolTestResult.BlackPlume16;
-            testresult.Plume17 = App._SmokeSchoolTestResult.BlackPlume17;
-            testresult.Plume18 = App._SmokeSchoolTestResult.BlackPlume18;
-            testresult.Plume19 = App._SmokeSchoolTestResult.BlackPlume19;
-            testresult.Plume20 = App._SmokeSchoolTestResult.BlackPlume20;
-            testresult.Plume21 = App._SmokeSchoolTestResult.BlackPlume21;
-            testresult.Plume22 = App._SmokeSchoolTestResult.BlackPlume22;
-            testresult.Plume23 = App._SmokeSchoolTestResult.BlackPlume23;
-            testresult.Plume24 = App._SmokeSchoolTestResult.BlackPlume24;
-            testresult.Plume25 = App._SmokeSchoolTestResult.BlackPlume25;
+            testresult.Plume1 = App._SmokeSchoolTestResult.WhitePlume1;
+            testresult.Plume2 = App._SmokeSchoolTestResult.WhitePlume2;
+            testresult.Plume3 = App._SmokeSchoolTestResult.WhitePlume3;
+            testresult.Plume4 = App._SmokeSchoolTestResult.WhitePlume4;
+            testresult.Plume5 = App._SmokeSchoolTestResult.WhitePlume5;
+            testresult.Plume6 = App._SmokeSchoolTestResult.WhitePlume6;
+            testresult.Plume7 = App._SmokeSchoolTestResult.WhitePlume7;
+            testresult.Plume8 = App._SmokeSchoolTestResult.WhitePlume8;
+            testresult.Plume9 = App._SmokeSchoolTestResult.WhitePlume9;
+            testresult.Plume10 = App._SmokeSchoolTestResult.WhitePlume10;
+            testresult.Plume11 = App._SmokeSchoolTestResult.WhitePlume11;
+            testresult.Plume12 = App._SmokeSchoolTestResult.WhitePlume12;
+            testresult.Plume13 = App._SmokeSchoolTestResult.WhitePlume13;
+            testresult.Plume14 = App._SmokeSchoolTestResult.WhitePlume14;
+            testresult.Plume15 = App._SmokeSchoolTestResult.WhitePlume15;
+            testresult.Plume16 = App._SmokeSchoolTestResult.WhitePlume16;
+            testresult.Plume17 = App._SmokeSchoolTestResult.WhitePlume17;
+            testresult.Plume18 = App._SmokeSchoolTestResult.WhitePlume18;
+            testresult.Plume19 = App._SmokeSchoolTestResult.WhitePlume19;
+            testresult.Plume20 = App._SmokeSchoolTestResult.WhitePlume20;
+            testresult.Plume21 = App._SmokeSchoolTestResult.WhitePlume21;
+            testresult.Plume22 = App._SmokeSchoolTestResult.WhitePlume22;
+            testresult.Plume23 = App._SmokeSchoolTestResult.WhitePlume23;
+            testresult.Plume24 = App._SmokeSchoolTestResult.WhitePlume24;
+            testresult.Plume25 = App._SmokeSchoolTestResult.WhitePlume25;
         }
 
         public ICommand practiceCommand { get; set; }

@@ -1286,8 +1286,8 @@ namespace SmokeSchoolTest.ViewModels
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }
         /// <summary>
-        /// Shows the error, clears the shared App state and pushes a new login page without a
-        /// navigation bar. The alert is not awaited, so clearing and navigation start at once.
+        /// Shows the error, clears the shared App state and makes a new login page without a
+        /// navigation bar the main page, so Back cannot return to this page. The alert is not awaited, so clearing and navigation start at once.
         /// Because everything is posted to the main thread, the caller continues before any of it
         /// happens.
         /// </summary>
@@ -1296,12 +1296,12 @@ namespace SmokeSchoolTest.ViewModels
             Device.BeginInvokeOnMainThread(() =>
             {
                 Application.Current.MainPage.DisplayAlert("Error", ErrorMsg, "Close");
-                // The App state is cleared before the login page is pushed, so the new login
+                // The App state is cleared before the login page is shown, so the new login
                 // starts with no leftover key or result.
                 App.ClearAll();
                 var loginPage = new NavigationPage(new LoginPage());
                 NavigationPage.SetHasNavigationBar(loginPage, false);
-                _navigation.PushAsync(loginPage);
+                Application.Current.MainPage = loginPage;
             });
         }
     }
