@@ -1,20 +1,18 @@
+using SmokeSchoolTest.ViewModels;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using Polly;
-using Newtonsoft.Json;
-using Plugin.Settings;
 
 namespace SmokeSchoolTest.Pages
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class Plot : ContentPage
     {
-        private global::SmokeSchoolTest.ViewModels.PlotViewModel ViewModel;
+        private PlotViewModel ViewModel;
 
         public Plot() {
             this.InitializeComponent();
             blackGrid.ItemTemplate = CreateRowTemplate();
-            ViewModel = new SmokeSchoolTest.ViewModels.PlotViewModel(this.Navigation);
+            ViewModel = new PlotViewModel(this.Navigation);
             this.BindingContext = ViewModel;
         }
     }
