@@ -111,33 +111,32 @@ namespace SmokeSchoolTest.ViewModels
                     if (App._SmokeSchoolTestKey.BlackSmokeID != null)
                         testkey.ID = (int)App._SmokeSchoolTestKey.BlackSmokeID;
 
-                    // The conditional yields the same value either way; each line just copies the
-                    // nullable plume from the App record into the key model.
-                    testkey.Plume1 = App._SmokeSchoolTestKey.BPlume1 == null ? (int?)null : App._SmokeSchoolTestKey.BPlume1;
-                    testkey.Plume2 = App._SmokeSchoolTestKey.BPlume2 == null ? (int?)null : App._SmokeSchoolTestKey.BPlume2;
-                    testkey.Plume3 = App._SmokeSchoolTestKey.BPlume3 == null ? (int?)null : App._SmokeSchoolTestKey.BPlume3;
-                    testkey.Plume4 = App._SmokeSchoolTestKey.BPlume4 == null ? (int?)null : App._SmokeSchoolTestKey.BPlume4;
-                    testkey.Plume5 = App._SmokeSchoolTestKey.BPlume5 == null ? (int?)null : App._SmokeSchoolTestKey.BPlume5;
-                    testkey.Plume6 = App._SmokeSchoolTestKey.BPlume6 == null ? (int?)null : App._SmokeSchoolTestKey.BPlume6;
-                    testkey.Plume7 = App._SmokeSchoolTestKey.BPlume7 == null ? (int?)null : App._SmokeSchoolTestKey.BPlume7;
-                    testkey.Plume8 = App._SmokeSchoolTestKey.BPlume8 == null ? (int?)null : App._SmokeSchoolTestKey.BPlume8;
-                    testkey.Plume9 = App._SmokeSchoolTestKey.BPlume9 == null ? (int?)null : App._SmokeSchoolTestKey.BPlume9;
-                    testkey.Plume10 = App._SmokeSchoolTestKey.BPlume10 == null ? (int?)null : App._SmokeSchoolTestKey.BPlume10;
-                    testkey.Plume11 = App._SmokeSchoolTestKey.BPlume11 == null ? (int?)null : App._SmokeSchoolTestKey.BPlume11;
-                    testkey.Plume12 = App._SmokeSchoolTestKey.BPlume12 == null ? (int?)null : App._SmokeSchoolTestKey.BPlume12;
-                    testkey.Plume13 = App._SmokeSchoolTestKey.BPlume13 == null ? (int?)null : App._SmokeSchoolTestKey.BPlume13;
-                    testkey.Plume14 = App._SmokeSchoolTestKey.BPlume14 == null ? (int?)null : App._SmokeSchoolTestKey.BPlume14;
-                    testkey.Plume15 = App._SmokeSchoolTestKey.BPlume15 == null ? (int?)null : App._SmokeSchoolTestKey.BPlume15;
-                    testkey.Plume16 = App._SmokeSchoolTestKey.BPlume16 == null ? (int?)null : App._SmokeSchoolTestKey.BPlume16;
-                    testkey.Plume17 = App._SmokeSchoolTestKey.BPlume17 == null ? (int?)null : App._SmokeSchoolTestKey.BPlume17;
-                    testkey.Plume18 = App._SmokeSchoolTestKey.BPlume18 == null ? (int?)null : App._SmokeSchoolTestKey.BPlume18;
-                    testkey.Plume19 = App._SmokeSchoolTestKey.BPlume19 == null ? (int?)null : App._SmokeSchoolTestKey.BPlume19;
-                    testkey.Plume20 = App._SmokeSchoolTestKey.BPlume20 == null ? (int?)null : App._SmokeSchoolTestKey.BPlume20;
-                    testkey.Plume21 = App._SmokeSchoolTestKey.BPlume21 == null ? (int?)null : App._SmokeSchoolTestKey.BPlume21;
-                    testkey.Plume22 = App._SmokeSchoolTestKey.BPlume22 == null ? (int?)null : App._SmokeSchoolTestKey.BPlume22;
-                    testkey.Plume23 = App._SmokeSchoolTestKey.BPlume23 == null ? (int?)null : App._SmokeSchoolTestKey.BPlume23;
-                    testkey.Plume24 = App._SmokeSchoolTestKey.BPlume24 == null ? (int?)null : App._SmokeSchoolTestKey.BPlume24;
-                    testkey.Plume25 = App._SmokeSchoolTestKey.BPlume25 == null ? (int?)null : App._SmokeSchoolTestKey.BPlume25;
+                    // Each line copies the nullable plume from the App record into the key model.
+                    testkey.Plume1 = App._SmokeSchoolTestKey.BPlume1;
+                    testkey.Plume2 = App._SmokeSchoolTestKey.BPlume2;
+                    testkey.Plume3 = App._SmokeSchoolTestKey.BPlume3;
+                    testkey.Plume4 = App._SmokeSchoolTestKey.BPlume4;
+                    testkey.Plume5 = App._SmokeSchoolTestKey.BPlume5;
+                    testkey.Plume6 = App._SmokeSchoolTestKey.BPlume6;
+                    testkey.Plume7 = App._SmokeSchoolTestKey.BPlume7;
+                    testkey.Plume8 = App._SmokeSchoolTestKey.BPlume8;
+                    testkey.Plume9 = App._SmokeSchoolTestKey.BPlume9;
+                    testkey.Plume10 = App._SmokeSchoolTestKey.BPlume10;
+                    testkey.Plume11 = App._SmokeSchoolTestKey.BPlume11;
+                    testkey.Plume12 = App._SmokeSchoolTestKey.BPlume12;
+                    testkey.Plume13 = App._SmokeSchoolTestKey.BPlume13;
+                    testkey.Plume14 = App._SmokeSchoolTestKey.BPlume14;
+                    testkey.Plume15 = App._SmokeSchoolTestKey.BPlume15;
+                    testkey.Plume16 = App._SmokeSchoolTestKey.BPlume16;
+                    testkey.Plume17 = App._SmokeSchoolTestKey.BPlume17;
+                    testkey.Plume18 = App._SmokeSchoolTestKey.BPlume18;
+                    testkey.Plume19 = App._SmokeSchoolTestKey.BPlume19;
+                    testkey.Plume20 = App._SmokeSchoolTestKey.BPlume20;
+                    testkey.Plume21 = App._SmokeSchoolTestKey.BPlume21;
+                    testkey.Plume22 = App._SmokeSchoolTestKey.BPlume22;
+                    testkey.Plume23 = App._SmokeSchoolTestKey.BPlume23;
+                    testkey.Plume24 = App._SmokeSchoolTestKey.BPlume24;
+                    testkey.Plume25 = App._SmokeSchoolTestKey.BPlume25;
                     
                 }
                 else
@@ -174,31 +173,31 @@ namespace SmokeSchoolTest.ViewModels
                         testresult.ID = (int)App._SmokeSchoolTestResult.BlackSmokeID;
                     testresult.SmokeSchoolTestID = App._SmokeSchoolTestResult.SmokeSchoolTestID;
 
-                    testresult.Plume1 = App._SmokeSchoolTestResult.BlackPlume1 == null ? (int?)null : App._SmokeSchoolTestResult.BlackPlume1;
-                    testresult.Plume2 = App._SmokeSchoolTestResult.BlackPlume2 == null ? (int?)null : App._SmokeSchoolTestResult.BlackPlume2;
-                    testresult.Plume3 = App._SmokeSchoolTestResult.BlackPlume3 == null ? (int?)null : App._SmokeSchoolTestResult.BlackPlume3;
-                    testresult.Plume4 = App._SmokeSchoolTestResult.BlackPlume4 == null ? (int?)null : App._SmokeSchoolTestResult.BlackPlume4;
-                    testresult.Plume5 = App._SmokeSchoolTestResult.BlackPlume5 == null ? (int?)null : App._SmokeSchoolTestResult.BlackPlume5;
-                    testresult.Plume6 = App._SmokeSchoolTestResult.BlackPlume6 == null ? (int?)null : App._SmokeSchoolTestResult.BlackPlume6;
-                    testresult.Plume7 = App._SmokeSchoolTestResult.BlackPlume7 == null ? (int?)null : App._SmokeSchoolTestResult.BlackPlume7;
-                    testresult.Plume8 = App._SmokeSchoolTestResult.BlackPlume8 == null ? (int?)null : App._SmokeSchoolTestResult.BlackPlume8;
-                    testresult.Plume9 = App._SmokeSchoolTestResult.BlackPlume9 == null ? (int?)null : App._SmokeSchoolTestResult.BlackPlume9;
-                    testresult.Plume10 = App._SmokeSchoolTestResult.BlackPlume10 == null ? (int?)null : App._SmokeSchoolTestResult.BlackPlume10;
-                    testresult.Plume11 = App._SmokeSchoolTestResult.BlackPlume11 == null ? (int?)null : App._SmokeSchoolTestResult.BlackPlume11;
-                    testresult.Plume12 = App._SmokeSchoolTestResult.BlackPlume12 == null ? (int?)null : App._SmokeSchoolTestResult.BlackPlume12;
-                    testresult.Plume13 = App._SmokeSchoolTestResult.BlackPlume13 == null ? (int?)null : App._SmokeSchoolTestResult.BlackPlume13;
-                    testresult.Plume14 = App._SmokeSchoolTestResult.BlackPlume14 == null ? (int?)null : App._SmokeSchoolTestResult.BlackPlume14;
-                    testresult.Plume15 = App._SmokeSchoolTestResult.BlackPlume15 == null ? (int?)null : App._SmokeSchoolTestResult.BlackPlume15;
-                    testresult.Plume16 = App._SmokeSchoolTestResult.BlackPlume16 == null ? (int?)null : App._SmokeSchoolTestResult.BlackPlume16;
-                    testresult.Plume17 = App._SmokeSchoolTestResult.BlackPlume17 == null ? (int?)null : App._SmokeSchoolTestResult.BlackPlume17;
-                    testresult.Plume18 = App._SmokeSchoolTestResult.BlackPlume18 == null ? (int?)null : App._SmokeSchoolTestResult.BlackPlume18;
-                    testresult.Plume19 = App._SmokeSchoolTestResult.BlackPlume19 == null ? (int?)null : App._SmokeSchoolTestResult.BlackPlume19;
-                    testresult.Plume20 = App._SmokeSchoolTestResult.BlackPlume20 == null ? (int?)null : App._SmokeSchoolTestResult.BlackPlume20;
-                    testresult.Plume21 = App._SmokeSchoolTestResult.BlackPlume21 == null ? (int?)null : App._SmokeSchoolTestResult.BlackPlume21;
-                    testresult.Plume22 = App._SmokeSchoolTestResult.BlackPlume22 == null ? (int?)null : App._SmokeSchoolTestResult.BlackPlume22;
-                    testresult.Plume23 = App._SmokeSchoolTestResult.BlackPlume23 == null ? (int?)null : App._SmokeSchoolTestResult.BlackPlume23;
-                    testresult.Plume24 = App._SmokeSchoolTestResult.BlackPlume24 == null ? (int?)null : App._SmokeSchoolTestResult.BlackPlume24;
-                    testresult.Plume25 = App._SmokeSchoolTestResult.BlackPlume25 == null ? (int?)null : App._SmokeSchoolTestResult.BlackPlume25;
+                    testresult.Plume1 = App._SmokeSchoolTestResult.BlackPlume1;
+                    testresult.Plume2 = App._SmokeSchoolTestResult.BlackPlume2;
+                    testresult.Plume3 = App._SmokeSchoolTestResult.BlackPlume3;
+                    testresult.Plume4 = App._SmokeSchoolTestResult.BlackPlume4;
+                    testresult.Plume5 = App._SmokeSchoolTestResult.BlackPlume5;
+                    testresult.Plume6 = App._SmokeSchoolTestResult.BlackPlume6;
+                    testresult.Plume7 = App._SmokeSchoolTestResult.BlackPlume7;
+                    testresult.Plume8 = App._SmokeSchoolTestResult.BlackPlume8;
+                    testresult.Plume9 = App._SmokeSchoolTestResult.BlackPlume9;
+                    testresult.Plume10 = App._SmokeSchoolTestResult.BlackPlume10;
+                    testresult.Plume11 = App._SmokeSchoolTestResult.BlackPlume11;
+                    testresult.Plume12 = App._SmokeSchoolTestResult.BlackPlume12;
+                    testresult.Plume13 = App._SmokeSchoolTestResult.BlackPlume13;
+                    testresult.Plume14 = App._SmokeSchoolTestResult.BlackPlume14;
+                    testresult.Plume15 = App._SmokeSchoolTestResult.BlackPlume15;
+                    testresult.Plume16 = App._SmokeSchoolTestResult.BlackPlume16;
+                    testresult.Plume17 = App._SmokeSchoolTestResult.BlackPlume17;
+                    testresult.Plume18 = App._SmokeSchoolTestResult.BlackPlume18;
+                    testresult.Plume19 = App._SmokeSchoolTestResult.BlackPlume19;
+                    testresult.Plume20 = App._SmokeSchoolTestResult.BlackPlume20;
+                    testresult.Plume21 = App._SmokeSchoolTestResult.BlackPlume21;
+                    testresult.Plume22 = App._SmokeSchoolTestResult.BlackPlume22;
+                    testresult.Plume23 = App._SmokeSchoolTestResult.BlackPlume23;
+                    testresult.Plume24 = App._SmokeSchoolTestResult.BlackPlume24;
+                    testresult.Plume25 = App._SmokeSchoolTestResult.BlackPlume25;
                 }
                 else
                 {

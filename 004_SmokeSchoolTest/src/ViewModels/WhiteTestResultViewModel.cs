@@ -92,31 +92,31 @@ namespace SmokeSchoolTest.ViewModels
                         testkey.ID = App._SmokeSchoolTestKey.WhiteSmokeID.Value;
                     }
                     // Every null reading stays null, so unanswered plumes are not turned into 0.
-                    testkey.Plume1 = App._SmokeSchoolTestKey.WPlume1 == null ? (int?)null : App._SmokeSchoolTestKey.WPlume1;
-                    testkey.Plume2 = App._SmokeSchoolTestKey.WPlume2 == null ? (int?)null : App._SmokeSchoolTestKey.WPlume2;
-                    testkey.Plume3 = App._SmokeSchoolTestKey.WPlume3 == null ? (int?)null : App._SmokeSchoolTestKey.WPlume3;
-                    testkey.Plume4 = App._SmokeSchoolTestKey.WPlume4 == null ? (int?)null : App._SmokeSchoolTestKey.WPlume4;
-                    testkey.Plume5 = App._SmokeSchoolTestKey.WPlume5 == null ? (int?)null : App._SmokeSchoolTestKey.WPlume5;
-                    testkey.Plume6 = App._SmokeSchoolTestKey.WPlume6 == null ? (int?)null : App._SmokeSchoolTestKey.WPlume6;
-                    testkey.Plume7 = App._SmokeSchoolTestKey.WPlume7 == null ? (int?)null : App._SmokeSchoolTestKey.WPlume7;
-                    testkey.Plume8 = App._SmokeSchoolTestKey.WPlume8 == null ? (int?)null : App._SmokeSchoolTestKey.WPlume8;
-                    testkey.Plume9 = App._SmokeSchoolTestKey.WPlume9 == null ? (int?)null : App._SmokeSchoolTestKey.WPlume9;
-                    testkey.Plume10 = App._SmokeSchoolTestKey.WPlume10 == null ? (int?)null : App._SmokeSchoolTestKey.WPlume10;
-                    testkey.Plume11 = App._SmokeSchoolTestKey.WPlume11 == null ? (int?)null : App._SmokeSchoolTestKey.WPlume11;
-                    testkey.Plume12 = App._SmokeSchoolTestKey.WPlume12 == null ? (int?)null : App._SmokeSchoolTestKey.WPlume12;
-                    testkey.Plume13 = App._SmokeSchoolTestKey.WPlume13 == null ? (int?)null : App._SmokeSchoolTestKey.WPlume13;
-                    testkey.Plume14 = App._SmokeSchoolTestKey.WPlume14 == null ? (int?)null : App._SmokeSchoolTestKey.WPlume14;
-                    testkey.Plume15 = App._SmokeSchoolTestKey.WPlume15 == null ? (int?)null : App._SmokeSchoolTestKey.WPlume15;
-                    testkey.Plume16 = App._SmokeSchoolTestKey.WPlume16 == null ? (int?)null : App._SmokeSchoolTestKey.WPlume16;
-                    testkey.Plume17 = App._SmokeSchoolTestKey.WPlume17 == null ? (int?)null : App._SmokeSchoolTestKey.WPlume17;
-                    testkey.Plume18 = App._SmokeSchoolTestKey.WPlume18 == null ? (int?)null : App._SmokeSchoolTestKey.WPlume18;
-                    testkey.Plume19 = App._SmokeSchoolTestKey.WPlume19 == null ? (int?)null : App._SmokeSchoolTestKey.WPlume19;
-                    testkey.Plume20 = App._SmokeSchoolTestKey.WPlume20 == null ? (int?)null : App._SmokeSchoolTestKey.WPlume20;
-                    testkey.Plume21 = App._SmokeSchoolTestKey.WPlume21 == null ? (int?)null : App._SmokeSchoolTestKey.WPlume21;
-                    testkey.Plume22 = App._SmokeSchoolTestKey.WPlume22 == null ? (int?)null : App._SmokeSchoolTestKey.WPlume22;
-                    testkey.Plume23 = App._SmokeSchoolTestKey.WPlume23 == null ? (int?)null : App._SmokeSchoolTestKey.WPlume23;
-                    testkey.Plume24 = App._SmokeSchoolTestKey.WPlume24 == null ? (int?)null : App._SmokeSchoolTestKey.WPlume24;
-                    testkey.Plume25 = App._SmokeSchoolTestKey.WPlume25 == null ? (int?)null : App._SmokeSchoolTestKey.WPlume25;
+                    testkey.Plume1 = App._SmokeSchoolTestKey.WPlume1;
+                    testkey.Plume2 = App._SmokeSchoolTestKey.WPlume2;
+                    testkey.Plume3 = App._SmokeSchoolTestKey.WPlume3;
+                    testkey.Plume4 = App._SmokeSchoolTestKey.WPlume4;
+                    testkey.Plume5 = App._SmokeSchoolTestKey.WPlume5;
+                    testkey.Plume6 = App._SmokeSchoolTestKey.WPlume6;
+                    testkey.Plume7 = App._SmokeSchoolTestKey.WPlume7;
+                    testkey.Plume8 = App._SmokeSchoolTestKey.WPlume8;
+                    testkey.Plume9 = App._SmokeSchoolTestKey.WPlume9;
+                    testkey.Plume10 = App._SmokeSchoolTestKey.WPlume10;
+                    testkey.Plume11 = App._SmokeSchoolTestKey.WPlume11;
+                    testkey.Plume12 = App._SmokeSchoolTestKey.WPlume12;
+                    testkey.Plume13 = App._SmokeSchoolTestKey.WPlume13;
+                    testkey.Plume14 = App._SmokeSchoolTestKey.WPlume14;
+                    testkey.Plume15 = App._SmokeSchoolTestKey.WPlume15;
+                    testkey.Plume16 = App._SmokeSchoolTestKey.WPlume16;
+                    testkey.Plume17 = App._SmokeSchoolTestKey.WPlume17;
+                    testkey.Plume18 = App._SmokeSchoolTestKey.WPlume18;
+                    testkey.Plume19 = App._SmokeSchoolTestKey.WPlume19;
+                    testkey.Plume20 = App._SmokeSchoolTestKey.WPlume20;
+                    testkey.Plume21 = App._SmokeSchoolTestKey.WPlume21;
+                    testkey.Plume22 = App._SmokeSchoolTestKey.WPlume22;
+                    testkey.Plume23 = App._SmokeSchoolTestKey.WPlume23;
+                    testkey.Plume24 = App._SmokeSchoolTestKey.WPlume24;
+                    testkey.Plume25 = App._SmokeSchoolTestKey.WPlume25;
                 }
                 else
                 {
@@ -159,31 +159,31 @@ namespace SmokeSchoolTest.ViewModels
                     // SmokeSchoolTestID links the answers to this student's test record. It is
                     // copied whether or not a white answer record exists yet.
                     testresult.SmokeSchoolTestID = App._SmokeSchoolTestResult.SmokeSchoolTestID;
-                    testresult.Plume1 = App._SmokeSchoolTestResult.WhitePlume1 == null ? (int?)null : App._SmokeSchoolTestResult.WhitePlume1;
-                    testresult.Plume2 = App._SmokeSchoolTestResult.WhitePlume2 == null ? (int?)null : App._SmokeSchoolTestResult.WhitePlume2;
-                    testresult.Plume3 = App._SmokeSchoolTestResult.WhitePlume3 == null ? (int?)null : App._SmokeSchoolTestResult.WhitePlume3;
-                    testresult.Plume4 = App._SmokeSchoolTestResult.WhitePlume4 == null ? (int?)null : App._SmokeSchoolTestResult.WhitePlume4;
-                    testresult.Plume5 = App._SmokeSchoolTestResult.WhitePlume5 == null ? (int?)null : App._SmokeSchoolTestResult.WhitePlume5;
-                    testresult.Plume6 = App._SmokeSchoolTestResult.WhitePlume6 == null ? (int?)null : App._SmokeSchoolTestResult.WhitePlume6;
-                    testresult.Plume7 = App._SmokeSchoolTestResult.WhitePlume7 == null ? (int?)null : App._SmokeSchoolTestResult.WhitePlume7;
-                    testresult.Plume8 = App._SmokeSchoolTestResult.WhitePlume8 == null ? (int?)null : App._SmokeSchoolTestResult.WhitePlume8;
-                    testresult.Plume9 = App._SmokeSchoolTestResult.WhitePlume9 == null ? (int?)null : App._SmokeSchoolTestResult.WhitePlume9;
-                    testresult.Plume10 = App._SmokeSchoolTestResult.WhitePlume10 == null ? (int?)null : App._SmokeSchoolTestResult.WhitePlume10;
-                    testresult.Plume11 = App._SmokeSchoolTestResult.WhitePlume11 == null ? (int?)null : App._SmokeSchoolTestResult.WhitePlume11;
-                    testresult.Plume12 = App._SmokeSchoolTestResult.WhitePlume12 == null ? (int?)null : App._SmokeSchoolTestResult.WhitePlume12;
-                    testresult.Plume13 = App._SmokeSchoolTestResult.WhitePlume13 == null ? (int?)null : App._SmokeSchoolTestResult.WhitePlume13;
-                    testresult.Plume14 = App._SmokeSchoolTestResult.WhitePlume14 == null ? (int?)null : App._SmokeSchoolTestResult.WhitePlume14;
-                    testresult.Plume15 = App._SmokeSchoolTestResult.WhitePlume15 == null ? (int?)null : App._SmokeSchoolTestResult.WhitePlume15;
-                    testresult.Plume16 = App._SmokeSchoolTestResult.WhitePlume16 == null ? (int?)null : App._SmokeSchoolTestResult.WhitePlume16;
-                    testresult.Plume17 = App._SmokeSchoolTestResult.WhitePlume17 == null ? (int?)null : App._SmokeSchoolTestResult.WhitePlume17;
-                    testresult.Plume18 = App._SmokeSchoolTestResult.WhitePlume18 == null ? (int?)null : App._SmokeSchoolTestResult.WhitePlume18;
-                    testresult.Plume19 = App._SmokeSchoolTestResult.WhitePlume19 == null ? (int?)null : App._SmokeSchoolTestResult.WhitePlume19;
-                    testresult.Plume20 = App._SmokeSchoolTestResult.WhitePlume20 == null ? (int?)null : App._SmokeSchoolTestResult.WhitePlume20;
-                    testresult.Plume21 = App._SmokeSchoolTestResult.WhitePlume21 == null ? (int?)null : App._SmokeSchoolTestResult.WhitePlume21;
-                    testresult.Plume22 = App._SmokeSchoolTestResult.WhitePlume22 == null ? (int?)null : App._SmokeSchoolTestResult.WhitePlume22;
-                    testresult.Plume23 = App._SmokeSchoolTestResult.WhitePlume23 == null ? (int?)null : App._SmokeSchoolTestResult.WhitePlume23;
-                    testresult.Plume24 = App._SmokeSchoolTestResult.WhitePlume24 == null ? (int?)null : App._SmokeSchoolTestResult.WhitePlume24;
-                    testresult.Plume25 = App._SmokeSchoolTestResult.WhitePlume25 == null ? (int?)null : App._SmokeSchoolTestResult.WhitePlume25;
+                    testresult.Plume1 = App._SmokeSchoolTestResult.WhitePlume1;
+                    testresult.Plume2 = App._SmokeSchoolTestResult.WhitePlume2;
+                    testresult.Plume3 = App._SmokeSchoolTestResult.WhitePlume3;
+                    testresult.Plume4 = App._SmokeSchoolTestResult.WhitePlume4;
+                    testresult.Plume5 = App._SmokeSchoolTestResult.WhitePlume5;
+                    testresult.Plume6 = App._SmokeSchoolTestResult.WhitePlume6;
+                    testresult.Plume7 = App._SmokeSchoolTestResult.WhitePlume7;
+                    testresult.Plume8 = App._SmokeSchoolTestResult.WhitePlume8;
+                    testresult.Plume9 = App._SmokeSchoolTestResult.WhitePlume9;
+                    testresult.Plume10 = App._SmokeSchoolTestResult.WhitePlume10;
+                    testresult.Plume11 = App._SmokeSchoolTestResult.WhitePlume11;
+                    testresult.Plume12 = App._SmokeSchoolTestResult.WhitePlume12;
+                    testresult.Plume13 = App._SmokeSchoolTestResult.WhitePlume13;
+                    testresult.Plume14 = App._SmokeSchoolTestResult.WhitePlume14;
+                    testresult.Plume15 = App._SmokeSchoolTestResult.WhitePlume15;
+                    testresult.Plume16 = App._SmokeSchoolTestResult.WhitePlume16;
+                    testresult.Plume17 = App._SmokeSchoolTestResult.WhitePlume17;
+                    testresult.Plume18 = App._SmokeSchoolTestResult.WhitePlume18;
+                    testresult.Plume19 = App._SmokeSchoolTestResult.WhitePlume19;
+                    testresult.Plume20 = App._SmokeSchoolTestResult.WhitePlume20;
+                    testresult.Plume21 = App._SmokeSchoolTestResult.WhitePlume21;
+                    testresult.Plume22 = App._SmokeSchoolTestResult.WhitePlume22;
+                    testresult.Plume23 = App._SmokeSchoolTestResult.WhitePlume23;
+                    testresult.Plume24 = App._SmokeSchoolTestResult.WhitePlume24;
+                    testresult.Plume25 = App._SmokeSchoolTestResult.WhitePlume25;
                 }
                 else
                 {
