@@ -173,7 +173,7 @@ namespace SmokeSchoolTest.Services
                         else
                         {
                             //If no getting AuthenticateResponseModel, string expected
-                            App.AuthMessage = JsonConvert.DeserializeObject<string>(result)?.ToString() ?? "";
+                            App.AuthMessage = JsonConvert.DeserializeObject<string>(result) ?? "";
                         }
 
                         return null;
