@@ -72,8 +72,8 @@ public class TestDayTests
     // ---- the jobs ----
 
     [Theory]
-    [InlineData("White")]   // J11
-    [InlineData("Black")]   // J12
+    [InlineData("White")]
+    [InlineData("Black")]
     public async Task StudentSubmitsReadingsAndTheOpenPageSavesThemEveryMinute(string colour)
     {
         using var phone = new Driver();
@@ -90,7 +90,7 @@ public class TestDayTests
         Assert.Equal([35, 90, 50], new[] { 1, 2, 25 }.Select(n => Prop<int?>(held, $"{colour}Plume{n}")));
     }
 
-    [Fact]  // J14
+    [Fact]
     public async Task StudentSeesOwnResultOnceTheKeyIsIn()
     {
         using var phone = new Driver();
@@ -111,7 +111,7 @@ public class TestDayTests
         Assert.Contains("row    Total Positive Difference | 35  (", page);
     }
 
-    [Fact]  // J19: white keys autosaved without grading, then submitted, grading the class
+    [Fact]  // white keys autosaved without grading, then submitted, grading the class
     public async Task InstructorEntersWhiteKeysAndGradesTheClass()
     {
         using var phone = new Driver();
@@ -133,7 +133,7 @@ public class TestDayTests
         Assert.Equal(("Fail", 20, 20), (graded.WhiteTR, graded.WhiteTotalPD, graded.WhitePD3));
     }
 
-    [Fact]  // J20: black keys entered before anyone answered, then submitted again once answers are in
+    [Fact]  // black keys entered before anyone answered, then submitted again once answers are in
     public async Task InstructorEntersBlackKeysAndGradesTheClass()
     {
         using var phone = new Driver();
@@ -158,7 +158,7 @@ public class TestDayTests
         Assert.Equal(("Fail", 20, -20), (graded.BlackTR, graded.BlackTotalPD, graded.BlackPD7));
     }
 
-    [Fact]  // J21
+    [Fact]
     public async Task InstructorSeesFailedAndPassedLists()
     {
         using var phone = new Driver();
