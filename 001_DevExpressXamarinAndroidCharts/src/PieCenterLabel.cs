@@ -71,15 +71,15 @@ namespace DevExpress.Xamarin.Android.Charts
 		/// This entry point is called when Java invokes draw on a managed subclass. DoNotTransfer
 		/// is used because the JNI references belong to the caller.
 		/// </summary>
-		static void n_Draw_Landroid_graphics_Canvas_Landroid_graphics_Rect_Landroid_graphics_Rect_Lcom_devexpress_dxcharts_PieSeries_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0, IntPtr native_p1, IntPtr native_p2, IntPtr native_p3)
+		static void n_Draw_Landroid_graphics_Canvas_Landroid_graphics_Rect_Landroid_graphics_Rect_Lcom_devexpress_dxcharts_PieSeries_ (IntPtr jnienv, IntPtr native__this, IntPtr native_canvas, IntPtr native_bounds, IntPtr native_innerBounds, IntPtr native_series)
 		{
 			global::DevExpress.Xamarin.Android.Charts.PieCenterLabel __this = global::Java.Lang.Object.GetObject<global::DevExpress.Xamarin.Android.Charts.PieCenterLabel> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			global::Android.Graphics.Canvas p0 = global::Java.Lang.Object.GetObject<global::Android.Graphics.Canvas> (native_p0, JniHandleOwnership.DoNotTransfer);
-			global::Android.Graphics.Rect p1 = global::Java.Lang.Object.GetObject<global::Android.Graphics.Rect> (native_p1, JniHandleOwnership.DoNotTransfer);
-			global::Android.Graphics.Rect p2 = global::Java.Lang.Object.GetObject<global::Android.Graphics.Rect> (native_p2, JniHandleOwnership.DoNotTransfer);
-			global::DevExpress.Xamarin.Android.Charts.PieSeries p3 = global::Java.Lang.Object.GetObject<global::DevExpress.Xamarin.Android.Charts.PieSeries> (native_p3, JniHandleOwnership.DoNotTransfer);
+			global::Android.Graphics.Canvas canvas = global::Java.Lang.Object.GetObject<global::Android.Graphics.Canvas> (native_canvas, JniHandleOwnership.DoNotTransfer);
+			global::Android.Graphics.Rect bounds = global::Java.Lang.Object.GetObject<global::Android.Graphics.Rect> (native_bounds, JniHandleOwnership.DoNotTransfer);
+			global::Android.Graphics.Rect innerBounds = global::Java.Lang.Object.GetObject<global::Android.Graphics.Rect> (native_innerBounds, JniHandleOwnership.DoNotTransfer);
+			global::DevExpress.Xamarin.Android.Charts.PieSeries series = global::Java.Lang.Object.GetObject<global::DevExpress.Xamarin.Android.Charts.PieSeries> (native_series, JniHandleOwnership.DoNotTransfer);
 			// This dispatches virtually, so a managed override of Draw receives the Java call.
-			__this.Draw (p0, p1, p2, p3);
+			__this.Draw (canvas, bounds, innerBounds, series);
 		}
 
 		static Delegate cb_invalidate;
@@ -101,7 +101,7 @@ namespace DevExpress.Xamarin.Android.Charts
 		}
 
 		[Register ("draw", "(Landroid/graphics/Canvas;Landroid/graphics/Rect;Landroid/graphics/Rect;Lcom/devexpress/dxcharts/PieSeries;)V", "GetDraw_Landroid_graphics_Canvas_Landroid_graphics_Rect_Landroid_graphics_Rect_Lcom_devexpress_dxcharts_PieSeries_Handler")]
-		protected abstract void Draw (global::Android.Graphics.Canvas p0, global::Android.Graphics.Rect p1, global::Android.Graphics.Rect p2, global::DevExpress.Xamarin.Android.Charts.PieSeries p3);
+		protected abstract void Draw (global::Android.Graphics.Canvas canvas, global::Android.Graphics.Rect bounds, global::Android.Graphics.Rect innerBounds, global::DevExpress.Xamarin.Android.Charts.PieSeries series);
 
 		[Register ("invalidate", "()V", "GetInvalidateHandler")]
 		protected virtual unsafe void Invalidate ()
@@ -131,25 +131,25 @@ namespace DevExpress.Xamarin.Android.Charts
 		}
 
 		[Register ("draw", "(Landroid/graphics/Canvas;Landroid/graphics/Rect;Landroid/graphics/Rect;Lcom/devexpress/dxcharts/PieSeries;)V", "GetDraw_Landroid_graphics_Canvas_Landroid_graphics_Rect_Landroid_graphics_Rect_Lcom_devexpress_dxcharts_PieSeries_Handler")]
-		protected override unsafe void Draw (global::Android.Graphics.Canvas p0, global::Android.Graphics.Rect p1, global::Android.Graphics.Rect p2, global::DevExpress.Xamarin.Android.Charts.PieSeries p3)
+		protected override unsafe void Draw (global::Android.Graphics.Canvas canvas, global::Android.Graphics.Rect bounds, global::Android.Graphics.Rect innerBounds, global::DevExpress.Xamarin.Android.Charts.PieSeries series)
 		{
 			const string __id = "draw.(Landroid/graphics/Canvas;Landroid/graphics/Rect;Landroid/graphics/Rect;Lcom/devexpress/dxcharts/PieSeries;)V";
 			// There are four arguments, matching the JNI signature. A null argument is passed to
 			// Java as a null reference.
 			JniArgumentValue* __args = stackalloc JniArgumentValue [4];
-			__args [0] = new JniArgumentValue ((p0 == null) ? IntPtr.Zero : ((global::Java.Lang.Object) p0).Handle);
-			__args [1] = new JniArgumentValue ((p1 == null) ? IntPtr.Zero : ((global::Java.Lang.Object) p1).Handle);
-			__args [2] = new JniArgumentValue ((p2 == null) ? IntPtr.Zero : ((global::Java.Lang.Object) p2).Handle);
-			__args [3] = new JniArgumentValue ((p3 == null) ? IntPtr.Zero : ((global::Java.Lang.Object) p3).Handle);
+			__args [0] = new JniArgumentValue ((canvas == null) ? IntPtr.Zero : ((global::Java.Lang.Object) canvas).Handle);
+			__args [1] = new JniArgumentValue ((bounds == null) ? IntPtr.Zero : ((global::Java.Lang.Object) bounds).Handle);
+			__args [2] = new JniArgumentValue ((innerBounds == null) ? IntPtr.Zero : ((global::Java.Lang.Object) innerBounds).Handle);
+			__args [3] = new JniArgumentValue ((series == null) ? IntPtr.Zero : ((global::Java.Lang.Object) series).Handle);
 			// The call dispatches through the abstract Java method, so the concrete Java class's
 			// draw runs.
 			_members.InstanceMethods.InvokeAbstractVoidMethod (__id, this, __args);
 			// The wrappers are kept alive until the call returns. Otherwise their handles could be
 			// collected while Java is still using them.
-			global::System.GC.KeepAlive (p0);
-			global::System.GC.KeepAlive (p1);
-			global::System.GC.KeepAlive (p2);
-			global::System.GC.KeepAlive (p3);
+			global::System.GC.KeepAlive (canvas);
+			global::System.GC.KeepAlive (bounds);
+			global::System.GC.KeepAlive (innerBounds);
+			global::System.GC.KeepAlive (series);
 		}
 
 		static readonly JniPeerMembers _members = new XAPeerMembers ("com/devexpress/dxcharts/PieCenterLabel", typeof (PieCenterLabelInvoker));
