@@ -224,7 +224,7 @@ namespace DevExpress.Xamarin.Android.Charts {
 				try {
 					JniArgumentValue* __args = stackalloc JniArgumentValue [1];
 					// A null Date is passed to Java as a null reference.
-					__args [0] = new JniArgumentValue (value == null ? IntPtr.Zero : ((global::Java.Lang.Object) value).Handle);
+					__args [0] = new JniArgumentValue (value == null ? IntPtr.Zero : value.Handle);
 					_members.InstanceMethods.InvokeVirtualVoidMethod (__id, this, __args);
 				} finally {
 					// Keeps the managed Date alive until the Java call returns, so its handle is
@@ -304,7 +304,7 @@ namespace DevExpress.Xamarin.Android.Charts {
 				try {
 					JniArgumentValue* __args = stackalloc JniArgumentValue [1];
 					// A null axis is passed to Java as a null reference.
-					__args [0] = new JniArgumentValue (value == null ? IntPtr.Zero : ((global::Java.Lang.Object) value).Handle);
+					__args [0] = new JniArgumentValue (value == null ? IntPtr.Zero : value.Handle);
 					_members.InstanceMethods.InvokeVirtualVoidMethod (__id, this, __args);
 				} finally {
 					// Keeps the managed axis alive until the Java call returns, so its handle

@@ -137,10 +137,10 @@ namespace DevExpress.Xamarin.Android.Charts
 			// There are four arguments, matching the JNI signature. A null argument is passed to
 			// Java as a null reference.
 			JniArgumentValue* __args = stackalloc JniArgumentValue [4];
-			__args [0] = new JniArgumentValue ((canvas == null) ? IntPtr.Zero : ((global::Java.Lang.Object) canvas).Handle);
-			__args [1] = new JniArgumentValue ((bounds == null) ? IntPtr.Zero : ((global::Java.Lang.Object) bounds).Handle);
-			__args [2] = new JniArgumentValue ((innerBounds == null) ? IntPtr.Zero : ((global::Java.Lang.Object) innerBounds).Handle);
-			__args [3] = new JniArgumentValue ((series == null) ? IntPtr.Zero : ((global::Java.Lang.Object) series).Handle);
+			__args [0] = new JniArgumentValue ((canvas == null) ? IntPtr.Zero : canvas.Handle);
+			__args [1] = new JniArgumentValue ((bounds == null) ? IntPtr.Zero : bounds.Handle);
+			__args [2] = new JniArgumentValue ((innerBounds == null) ? IntPtr.Zero : innerBounds.Handle);
+			__args [3] = new JniArgumentValue ((series == null) ? IntPtr.Zero : series.Handle);
 			// The call dispatches through the abstract Java method, so the concrete Java class's
 			// draw runs.
 			_members.InstanceMethods.InvokeAbstractVoidMethod (__id, this, __args);

@@ -256,7 +256,7 @@ namespace DevExpress.Xamarin.Android.Charts
 				try {
 					JniArgumentValue* __args = stackalloc JniArgumentValue [1];
 					// Assigning null sends a null reference to Java.
-					__args [0] = new JniArgumentValue (value == null ? IntPtr.Zero : ((global::Java.Lang.Object) value).Handle);
+					__args [0] = new JniArgumentValue (value == null ? IntPtr.Zero : value.Handle);
 					_members.InstanceMethods.InvokeVirtualVoidMethod (__id, this, __args);
 				} finally {
 					// The style wrapper is kept alive until the Java call has finished reading its
@@ -360,10 +360,10 @@ namespace DevExpress.Xamarin.Android.Charts
 		{
 			const string __id = "draw.(Landroid/graphics/Canvas;Landroid/graphics/Rect;Landroid/graphics/Rect;Lcom/devexpress/dxcharts/PieSeries;)V";
 			JniArgumentValue* __args = stackalloc JniArgumentValue [4];
-			__args [0] = new JniArgumentValue ((canvas == null) ? IntPtr.Zero : ((global::Java.Lang.Object) canvas).Handle);
-			__args [1] = new JniArgumentValue ((bounds == null) ? IntPtr.Zero : ((global::Java.Lang.Object) bounds).Handle);
-			__args [2] = new JniArgumentValue ((innerBounds == null) ? IntPtr.Zero : ((global::Java.Lang.Object) innerBounds).Handle);
-			__args [3] = new JniArgumentValue ((series == null) ? IntPtr.Zero : ((global::Java.Lang.Object) series).Handle);
+			__args [0] = new JniArgumentValue ((canvas == null) ? IntPtr.Zero : canvas.Handle);
+			__args [1] = new JniArgumentValue ((bounds == null) ? IntPtr.Zero : bounds.Handle);
+			__args [2] = new JniArgumentValue ((innerBounds == null) ? IntPtr.Zero : innerBounds.Handle);
+			__args [3] = new JniArgumentValue ((series == null) ? IntPtr.Zero : series.Handle);
 			_members.InstanceMethods.InvokeVirtualVoidMethod (__id, this, __args);
 			// The argument wrappers are kept alive until Java has finished with their handles.
 			GC.KeepAlive (canvas);

@@ -213,9 +213,8 @@ namespace DevExpress.Xamarin.Android.Charts
 			set {
 				const string __id = "setLabel.(Lcom/devexpress/dxcharts/RangeAreaSeriesLabel;)V";
 				JniArgumentValue* __args = stackalloc JniArgumentValue [1];
-				// A null label is sent as a null Java reference; the cast to Java.Lang.Object
-				// reaches the peer handle.
-				__args [0] = new JniArgumentValue ((value == null) ? IntPtr.Zero : ((global::Java.Lang.Object) value).Handle);
+				// A null label is sent as a null Java reference.
+				__args [0] = new JniArgumentValue ((value == null) ? IntPtr.Zero : value.Handle);
 				_members.InstanceMethods.InvokeVirtualVoidMethod (__id, this, __args);
 				// Keeps the label wrapper alive until the Java call has returned, so its handle
 				// stays valid while Java uses it.

@@ -189,7 +189,7 @@ namespace DevExpress.Xamarin.Android.Charts
 				JniArgumentValue* __args = stackalloc JniArgumentValue [1];
 				// A null kind is sent to Java as a null reference; otherwise the peer handle is
 				// passed.
-				__args [0] = new JniArgumentValue ((value == null) ? IntPtr.Zero : ((global::Java.Lang.Object) value).Handle);
+				__args [0] = new JniArgumentValue ((value == null) ? IntPtr.Zero : value.Handle);
 				_members.InstanceMethods.InvokeVirtualVoidMethod (__id, this, __args);
 				// Keeps the kind wrapper reachable until Java has received the handle.
 				GC.KeepAlive (value);

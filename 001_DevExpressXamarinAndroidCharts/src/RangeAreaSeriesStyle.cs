@@ -137,7 +137,7 @@ namespace DevExpress.Xamarin.Android.Charts {
 				try {
 					JniArgumentValue* __args = stackalloc JniArgumentValue [1];
 					// Null is passed as a zero handle, which Java receives as null.
-					__args [0] = new JniArgumentValue ((value == null) ? IntPtr.Zero : ((global::Java.Lang.Object) value).Handle);
+					__args [0] = new JniArgumentValue ((value == null) ? IntPtr.Zero : value.Handle);
 					_members.InstanceMethods.InvokeVirtualVoidMethod (__id, this, __args);
 				} finally {
 					// Keeps value from being collected, and its Java peer released, while the JNI
@@ -200,9 +200,8 @@ namespace DevExpress.Xamarin.Android.Charts {
 				const string __id = "setFill.(Ljava/lang/Integer;)V";
 				try {
 					JniArgumentValue* __args = stackalloc JniArgumentValue [1];
-					// Casting to Java.Lang.Object reads the peer handle. Null is sent as a zero
-					// handle.
-					__args [0] = new JniArgumentValue ((value == null) ? IntPtr.Zero : ((global::Java.Lang.Object) value).Handle);
+					// Null is sent as a zero handle.
+					__args [0] = new JniArgumentValue ((value == null) ? IntPtr.Zero : value.Handle);
 					_members.InstanceMethods.InvokeVirtualVoidMethod (__id, this, __args);
 				} finally {
 					global::System.GC.KeepAlive (value);
@@ -265,7 +264,7 @@ namespace DevExpress.Xamarin.Android.Charts {
 				const string __id = "setLine1Style.(Lcom/devexpress/dxcharts/LineSeriesStyle;)V";
 				try {
 					JniArgumentValue* __args = stackalloc JniArgumentValue [1];
-					__args [0] = new JniArgumentValue ((value == null) ? IntPtr.Zero : ((global::Java.Lang.Object) value).Handle);
+					__args [0] = new JniArgumentValue ((value == null) ? IntPtr.Zero : value.Handle);
 					_members.InstanceMethods.InvokeVirtualVoidMethod (__id, this, __args);
 				} finally {
 					global::System.GC.KeepAlive (value);
@@ -322,8 +321,6 @@ namespace DevExpress.Xamarin.Android.Charts {
 				const string __id = "setLine2Style.(Lcom/devexpress/dxcharts/LineSeriesStyle;)V";
 				try {
 					JniArgumentValue* __args = stackalloc JniArgumentValue [1];
-					// LineSeriesStyle exposes Handle directly, so no cast is needed here, unlike
-					// the boxed-value setters.
 					__args [0] = new JniArgumentValue ((value == null) ? IntPtr.Zero : value.Handle);
 					_members.InstanceMethods.InvokeVirtualVoidMethod (__id, this, __args);
 				} finally {

@@ -108,9 +108,8 @@ namespace DevExpress.Xamarin.Android.Charts {
 				const string __id = "setKind.(Lcom/devexpress/dxcharts/RangeSeriesLabelKind;)V";
 				try {
 					JniArgumentValue* __args = stackalloc JniArgumentValue [1];
-					// The enum value is cast to Java.Lang.Object to get its handle; null becomes a
-					// zero handle.
-					__args [0] = new JniArgumentValue ((value == null) ? IntPtr.Zero : ((global::Java.Lang.Object) value).Handle);
+					// Null becomes a zero handle.
+					__args [0] = new JniArgumentValue ((value == null) ? IntPtr.Zero : value.Handle);
 					_members.InstanceMethods.InvokeVirtualVoidMethod (__id, this, __args);
 				} finally {
 					global::System.GC.KeepAlive (value);
@@ -170,7 +169,7 @@ namespace DevExpress.Xamarin.Android.Charts {
 					JniArgumentValue* __args = stackalloc JniArgumentValue [1];
 					// Null is passed as a zero handle; any non-null value must be a real Java enum
 					// constant.
-					__args [0] = new JniArgumentValue ((value == null) ? IntPtr.Zero : ((global::Java.Lang.Object) value).Handle);
+					__args [0] = new JniArgumentValue ((value == null) ? IntPtr.Zero : value.Handle);
 					_members.InstanceMethods.InvokeVirtualVoidMethod (__id, this, __args);
 				} finally {
 					global::System.GC.KeepAlive (value);
