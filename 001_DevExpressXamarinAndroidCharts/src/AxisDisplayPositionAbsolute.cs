@@ -113,8 +113,7 @@ namespace DevExpress.Xamarin.Android.Charts {
 			get {
 				const string __id = "getValue.()D";
 				try {
-					var __rm = _members.InstanceMethods.InvokeVirtualDoubleMethod (__id, this, null);
-					return __rm;
+					return _members.InstanceMethods.InvokeVirtualDoubleMethod (__id, this, null);
 				} finally {
 				}
 			}

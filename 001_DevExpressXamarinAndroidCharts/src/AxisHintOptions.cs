@@ -146,8 +146,7 @@ namespace DevExpress.Xamarin.Android.Charts {
 			get {
 				const string __id = "isLabelVisible.()Z";
 				try {
-					var __rm = _members.InstanceMethods.InvokeVirtualBooleanMethod (__id, this, null);
-					return __rm;
+					return _members.InstanceMethods.InvokeVirtualBooleanMethod (__id, this, null);
 				} finally {
 				}
 			}
@@ -173,8 +172,7 @@ namespace DevExpress.Xamarin.Android.Charts {
 			get {
 				const string __id = "isLineVisible.()Z";
 				try {
-					var __rm = _members.InstanceMethods.InvokeVirtualBooleanMethod (__id, this, null);
-					return __rm;
+					return _members.InstanceMethods.InvokeVirtualBooleanMethod (__id, this, null);
 				} finally {
 				}
 			}

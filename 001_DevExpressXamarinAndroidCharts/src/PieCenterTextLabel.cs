@@ -126,8 +126,7 @@ namespace DevExpress.Xamarin.Android.Charts
 			get {
 				const string __id = "getAutoSizeText.()Z";
 				try {
-					var __rm = _members.InstanceMethods.InvokeVirtualBooleanMethod (__id, this, null);
-					return __rm;
+					return _members.InstanceMethods.InvokeVirtualBooleanMethod (__id, this, null);
 				} finally {
 				}
 			}
@@ -182,8 +181,7 @@ namespace DevExpress.Xamarin.Android.Charts
 			get {
 				const string __id = "getContentRatio.()F";
 				try {
-					var __rm = _members.InstanceMethods.InvokeVirtualSingleMethod (__id, this, null);
-					return __rm;
+					return _members.InstanceMethods.InvokeVirtualSingleMethod (__id, this, null);
 				} finally {
 				}
 			}

@@ -135,8 +135,7 @@ namespace DevExpress.Xamarin.Android.Charts
 				const string __id = "isColorEach.()Z";
 
 				// A virtual call, so a Java subclass override of isColorEach is used.
-				var __rm = _members.InstanceMethods.InvokeVirtualBooleanMethod (__id, this, null);
-				return __rm;
+				return _members.InstanceMethods.InvokeVirtualBooleanMethod (__id, this, null);
 			}
 
 			// Metadata.xml XPath method reference: path="/api/package[@name='com.devexpress.dxcharts']/class[@name='RangeAreaSeries']/method[@name='setColorEach' and count(parameter)=1 and parameter[1][@type='boolean']]"
@@ -264,8 +263,7 @@ namespace DevExpress.Xamarin.Android.Charts
 			get {
 				const string __id = "isLine1MarkersVisible.()Z";
 
-				var __rm = _members.InstanceMethods.InvokeVirtualBooleanMethod (__id, this, null);
-				return __rm;
+				return _members.InstanceMethods.InvokeVirtualBooleanMethod (__id, this, null);
 			}
 
 			// Metadata.xml XPath method reference: path="/api/package[@name='com.devexpress.dxcharts']/class[@name='RangeAreaSeries']/method[@name='setLine1MarkersVisible' and count(parameter)=1 and parameter[1][@type='boolean']]"
@@ -320,8 +318,7 @@ namespace DevExpress.Xamarin.Android.Charts
 			get {
 				const string __id = "isLine2MarkersVisible.()Z";
 
-				var __rm = _members.InstanceMethods.InvokeVirtualBooleanMethod (__id, this, null);
-				return __rm;
+				return _members.InstanceMethods.InvokeVirtualBooleanMethod (__id, this, null);
 			}
 
 			// Metadata.xml XPath method reference: path="/api/package[@name='com.devexpress.dxcharts']/class[@name='RangeAreaSeries']/method[@name='setLine2MarkersVisible' and count(parameter)=1 and parameter[1][@type='boolean']]"

@@ -115,8 +115,7 @@ namespace DevExpress.Xamarin.Android.Charts
 				const string __id = "getHighValueAngle.()F";
 
 				// The Java float comes back as a Single with no conversion.
-				var __rm = _members.InstanceMethods.InvokeVirtualSingleMethod (__id, this, null);
-				return __rm;
+				return _members.InstanceMethods.InvokeVirtualSingleMethod (__id, this, null);
 			}
 
 			// Metadata.xml XPath method reference: path="/api/package[@name='com.devexpress.dxcharts']/class[@name='RangeAreaSeriesLabel']/method[@name='setHighValueAngle' and count(parameter)=1 and parameter[1][@type='float']]"
@@ -237,8 +236,7 @@ namespace DevExpress.Xamarin.Android.Charts
 			get {
 				const string __id = "getLowValueAngle.()F";
 
-				var __rm = _members.InstanceMethods.InvokeVirtualSingleMethod (__id, this, null);
-				return __rm;
+				return _members.InstanceMethods.InvokeVirtualSingleMethod (__id, this, null);
 			}
 
 			// Metadata.xml XPath method reference: path="/api/package[@name='com.devexpress.dxcharts']/class[@name='RangeAreaSeriesLabel']/method[@name='setLowValueAngle' and count(parameter)=1 and parameter[1][@type='float']]"
