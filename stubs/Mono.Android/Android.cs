@@ -1,4 +1,4 @@
-// Stand-in for the Android runtime / Java interop (plain, no rendering), for building and running 001/003 without a device: the Android.* types 001/003 name.
+// Stand-in for the Android runtime / Java interop (plain, no rendering), for building and running the chart library's Android parts without a device: the Android.* types they name.
 using System;
 using Android.Runtime;
 
@@ -21,8 +21,8 @@ namespace Android.Content {
     }
 }
 
-// Namespaces that 001's files import without using anything in them; a namespace exists in an
-// assembly only through a type, so each holds an empty internal one.
+// Namespaces that the Android bindings' files import without using anything in them; a namespace
+// exists in an assembly only through a type, so each holds an empty internal one.
 namespace Android.App { static class Namespace { } }
 namespace Android.OS { static class Namespace { } }
 namespace Android.Views { static class Namespace { } }

@@ -1,4 +1,4 @@
-// Stand-in for the Android runtime / Java interop (plain, no rendering), for building and running 001/003 without a device: Android.Runtime's registration, handles and strings.
+// Stand-in for the Android runtime / Java interop (plain, no rendering), for building and running the chart library's Android parts without a device: Android.Runtime's registration, handles and strings.
 using System;
 using Java.Interop;
 

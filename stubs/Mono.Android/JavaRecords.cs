@@ -1,4 +1,4 @@
-// Stand-in for the Android runtime / Java interop (plain, no rendering), for building and running 001/003 without a device: the Java side as plain records and a handle table.
+// Stand-in for the Android runtime / Java interop (plain, no rendering), for building and running the chart library's Android parts without a device: the Java side as plain records and a handle table.
 using System;
 using System.Collections.Generic;
 using System.Linq;

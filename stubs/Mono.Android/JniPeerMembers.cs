@@ -1,4 +1,4 @@
-// Stand-in for the Android runtime / Java interop (plain, no rendering), for building and running 001/003 without a device: Java member calls read and write the plain records.
+// Stand-in for the Android runtime / Java interop (plain, no rendering), for building and running the chart library's Android parts without a device: Java member calls read and write the plain records.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,5 +1,5 @@
-// Builds a few of 001's chart elements on the Android runtime stand-in, sets their properties and
-// prints them back as the Java side holds them.
+// Builds a few of the chart library's Android elements on the Android runtime stand-in, sets their
+// properties and prints them back as the Java side holds them.
 using System;
 using DevExpress.Xamarin.Android.Charts;
 
