@@ -4,7 +4,7 @@ using Xunit;
 
 namespace ChartsAndroid.Tests {
     public class AxisControllerRepositoryTests {
-        // J27: charts that show one axis share its controller.
+        // Charts that show one axis share its controller.
         [Fact]
         public void ChartsAskingForOneAxisShareOneCountedController() {
             var repository = new AxisControllerRepository();
